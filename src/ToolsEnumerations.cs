@@ -2,7 +2,6 @@ using System;
 using System.Text;
 
 using EVVETIA.GEN;
-using EVVETIA.GEN.Misc;
 using EVVETIA.GEN.Tools;
 
 namespace EVVETIA.MESSENGERNET

@@ -1,6 +1,4 @@
 using EVVETIA.GEN;
-using EVVETIA.GEN.DataAccessLayer;
-using EVVETIA.GEN.Misc;
 using EVVETIA.GEN.Tools;
 
 namespace EVVETIA.MESSENGERNET
@@ -56,6 +54,14 @@ namespace EVVETIA.MESSENGERNET
 	            TooLateSuccess = 14,
 
 	            TooLateError = 15
+            };
+
+            /// <summary>
+            /// One entry of a transaction's status history.
+            /// </summary>
+            [System.Serializable]
+            public class TransactionStatusHistory
+            {
             };
 
         }// MESSENGERNETTools

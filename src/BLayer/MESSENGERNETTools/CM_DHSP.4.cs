@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 
 
 using EVVETIA.GEN.Tools;
-using EVVETIA.GEN.Tools.Debug;
 
 using EVVETIA.Security.BLayer.SecurityTools;
 

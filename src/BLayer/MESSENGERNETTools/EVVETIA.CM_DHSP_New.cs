@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.IO.Compression;
-using EVVETIA.MESSENGERNET.BLayer.GenericTools;
 using EVVETIA.MESSENGERNET.BLayer;
 
 namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools

@@ -427,4 +427,19 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         None = 0,
         Set = 1,
     }
+    [Serializable]
+    public enum eReservationStatusType
+    {
+        None = 0,
+    }
+    [Serializable]
+    public enum eReservationTransactionType
+    {
+        None = 0,
+    }
+    [Serializable]
+    public enum eMainFaultReasons
+    {
+        NoFault = 0,
+    }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Text.RegularExpressions;
 using System.IO.Ports;
 using EVVETIA.GEN.Tools;
-using EVVETIA.GEN.Utility;
 
 namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 {

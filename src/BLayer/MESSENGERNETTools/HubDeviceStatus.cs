@@ -5,7 +5,6 @@ using EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools;
 using EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools.Properties;
 
 using EVVETIA.GEN.Tools;
-using EVVETIA.GEN.Tools.Debug;
 
 using EVVETIA.Security.BLayer.SecurityTools;
 

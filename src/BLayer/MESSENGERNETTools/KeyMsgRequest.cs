@@ -1,6 +1,6 @@
 using System;
 using EVVETIA.Wireless.BLayer.WirelessTools;
-using EVVETIA.GEN.Tools.EVVETIATools;
+using static EVVETIA.GEN.Tools.EVVETIATools;
 
 namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 {

@@ -7,8 +7,6 @@ using System.Reflection;
 using System.Collections.Generic;
 
 using EVVETIA.GEN.Tools;
-using EVVETIA.MESSENGERNET.DLayer;
-using EVVETIA.MESSENGERNET.SubPub;
 
 namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 {
@@ -448,6 +446,14 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 		public MessengerTools()
 		{
 		}
+	};
+
+	/// <summary>
+	/// Authentication of the web service session that made a request.
+	/// </summary>
+	[Serializable]
+	public class CSessionAuthenticationInfo
+	{
 	};
 
 	[Serializable]

@@ -90,6 +90,82 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         public uint transactionID;
     };
 
+    /// <summary>
+    /// The 4-byte type word that leads every message, before the 28-byte header. Values of
+    /// MHAL_MSG_CLASS_LAST (16658) and above are not valid types.
+    /// </summary>
+    [Serializable]
+    public enum eMHAL_MSG_TYPE
+    {
+        MHAL_MSG_CLASS_HUB_START = 0x1000,
+        MHAL_MSG_CLASS_HUB_RESET = 0x1001,
+        MHAL_MSG_CLASS_HUB_ERR = 0x1002,
+        MHAL_MSG_CLASS_COMISSION_HUB = 0x1003,
+        MHAL_MSG_CLASS_DEVICE_ASSIGN = 0x1004,
+        MHAL_MSG_CLASS_DEVICE_DEL = 0x1005,
+        MHAL_MSG_CLASS_DEVICE_VERIFY = 0x1006,
+        MHAL_MSG_CLASS_DEVICE_STATUS = 0x1007,
+        MHAL_MSG_CLASS_KEY_UPDATE = 0x1008,
+        MHAL_MSG_CLASS_KEY_USED = 0x1009,
+        MHAL_MSG_CLASS_DATE_TIME = 0x100A,
+        MHAL_MSG_CLASS_SETLOCK_TIME = 0x100B,
+        MHAL_MSG_CLASS_EVENT = 0x100C,
+        MHAL_MSG_CLASS_ENDPOINT_ACK = 0x100D,
+        MHAL_MSG_CLASS_RF_ON = 0x100E,
+        MHAL_MSG_CLASS_RF_OFF = 0x100F,
+        MHAL_MSG_CLASS_INTERROGATE = 0x1010,
+        MHAL_MSG_CLASS_FIRMWARE = 0x1011,
+        MHAL_MSG_CLASS_FIRMWARE_STATUS = 0x1012,
+        MHAL_MSG_CLASS_FIRMWARE_XSTATUS = 0x1013,
+        MHAL_MSG_CLASS_GET_LOCK_STATS = 0x1014,
+        MHAL_MSG_CLASS_LOCK_SIGNAL_WEAK = 0x1015,
+        MHAL_MSG_CLASS_LOCK_SIGNAL_OK = 0x1016,
+        MHAL_MSG_CLASS_META_ATTRIBUTS = 0x1017,
+        MHAL_MSG_CLASS_INTERNAL_PING_HUB = 0x1018,
+        MHAL_MSG_CLASS_INTERNAL_LOCK_TRANS_PENDING = 0x1019,
+        MHAL_MSG_CLASS_INTERNAL_HUB_ONLINE = 0x101A,
+        MHAL_MSG_CLASS_INTERNAL_HUB_OFFLINE = 0x101B,
+        MHAL_MSG_CLASS_INTERNAL_HUB_UNKNOWN = 0x101C,
+        MHAL_MSG_CLASS_INTERNAL_HUB_RF_ON = 0x101D,
+        MHAL_MSG_CLASS_INTERNAL_HUB_RF_OFF = 0x101E,
+        MHAL_MSG_CLASS_INTERNAL_HUB_ADDED = 0x101F,
+        MHAL_MSG_CLASS_INTERNAL_DESTROY_HUB_NETWORK = 0x1020,
+        MHAL_MSG_CLASS_INTERNAL_DESTROY_HUB_NETWORK_ACK = 0x1021,
+        MHAL_MSG_CLASS_INTERNAL_UN_JOIN = 0x1022,
+        MHAL_MSG_CLASS_INTERNAL_UN_JOIN_ACK = 0x1023,
+        MHAL_MSG_CLASS_INTERNAL_UNDELIVERED_MESSAGE = 0x1024,
+        MHAL_MSG_CLASS_INTERNAL_RENEW_HUB_IP_MESSAGE = 0x1025,
+        MHAL_MSG_CLASS_INTERNAL_COMMISSIONING_REQUESTED = 0x1026,
+        MHAL_MSG_CLASS_INTERNAL_GET_HUB_INFO = 0x1027,
+        MHAL_MSG_CLASS_LAST = 16658,
+    }
+
+    /// <summary>
+    /// Hub error code carried in a hub error message; codes of 65535 and above read as
+    /// UNIDENTIFIED.
+    /// </summary>
+    [Serializable]
+    public enum eMHAL_HUB_ERROR_CODE
+    {
+        UNIDENTIFIED = 65535,
+    }
+
+    // Error code of a response (4 bytes in MHAL_RESP)
+    [Serializable]
+    public enum eMHAL_HANDSHAKE
+    {
+        MHAL_ERROR_DATA = 1,
+    }
+
+    /// <summary>
+    /// Hub classes; raw values of HUB_CLASS_LAST and above read as HUB_CLASS_LAST.
+    /// </summary>
+    [Serializable]
+    public enum eMHAL_HUB_CLASS
+    {
+        HUB_CLASS_LAST = 4,
+    }
+
         // Application values
         [Serializable]
         public enum eApplicationValue

@@ -1,8 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using GenericToolBox;
-using EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools.Exceptions;
-using WT = WirelessTools.WirelessTools;
 
 namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools {
 	/// <summary>
