@@ -164,7 +164,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 
 	/// <summary>
 	/// These fields overlap: LockID and PolicyTimestamp share bytes 0-3, and ConfigTimestamp and
-	/// PublicKeyTimestamp share bytes 4-7. Writing one changes the other.
+	/// PublicKeyTimestamp share bytes 4-7. Writing one changes the other. buf sits at 16 so that
+	/// its array reference is pointer-aligned in a 64-bit process.
 	/// </summary>
 	[StructLayout(LayoutKind.Explicit, Pack = 1)]
 	public struct LockStatusDescriptor
@@ -174,7 +175,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 		[FieldOffset(4)] public uint		ConfigTimestamp;		// xff
 		[FieldOffset(4)] public uint		PublicKeyTimestamp;
 		[FieldOffset(8)] public uint		HRLTimestamp;
-		[FieldOffset(12)][MarshalAs(UnmanagedType.ByValArray, SizeConst = 7)] public byte[] buf;
+		[FieldOffset(16)][MarshalAs(UnmanagedType.ByValArray, SizeConst = 7)] public byte[] buf;
 	};
 	[Serializable]
 	[StructLayout(LayoutKind.Sequential, Pack = 1)]

@@ -182,25 +182,25 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools {
 	}
 
 	/// <summary>
-	/// Every member sits at offset 4, so the first four bytes of this overlay belong to no member.
-	/// The size is 4 plus the largest member. Moving any offset shifts every bulk payload relative
-	/// to its header.
+	/// Every member sits at offset 8, so the first eight bytes of this overlay belong to no member.
+	/// The members carry array references, which must be pointer-aligned for the type to load in a
+	/// 64-bit process. The union is only held in memory: the wire layouts are the *_SER* structs.
 	/// </summary>
 	[Serializable] [StructLayout(LayoutKind.Explicit,Pack=1)]
 	internal struct MHAL_DHSP_BULK_MSG_UNION {
-		[FieldOffset(4)]
+		[FieldOffset(8)]
 		public MHAL_DEVICE_STATUS devStatus;
-		[FieldOffset(4)]
+		[FieldOffset(8)]
 		public MHAL_AUDITDATA auditData;
-		[FieldOffset(4)]
+		[FieldOffset(8)]
 		public MHAL_HUB_COMMISSION commData;
-		[FieldOffset(4)]
+		[FieldOffset(8)]
 		public MHAL_FIRMWARE_STATUS firmwareStatus;
-		[FieldOffset(4)]
+		[FieldOffset(8)]
 		public MHAL_FIRMWARE_XSTATUS firmwareXStatus;
-		[FieldOffset(4)]
+		[FieldOffset(8)]
 		public METADATA_ATTRIBUTS metaData;
-		[FieldOffset(4)]
+		[FieldOffset(8)]
 		public MHAL_HUBSTATS_STATUS hubSTATSStatus;
 	}
 
