@@ -55,10 +55,16 @@ namespace MessengerPMSWS
 			return true;
 		}
 
+		/// <summary>
+		/// Appends the text as one line to the log file, holding mutexLog while it writes.
+		/// </summary>
 		public static void WriteLog(String strInString)
 		{
 			try
 			{
+				mutexLog.WaitOne();
+				File.AppendAllText(m_strFullPath, strInString + Environment.NewLine);
+				mutexLog.ReleaseMutex();
 			}
 			catch(Exception e)
 			{

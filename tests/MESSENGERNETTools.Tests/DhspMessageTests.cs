@@ -36,5 +36,20 @@ namespace MESSENGERNETTools.Tests
             Assert.Equal(HubMac, decoded.HubMACAddress);
             Assert.Equal(Timestamp, decoded.dtMsgTimestamp);
         }
+
+        [Fact]
+        public void XmlPayloadOfNewMessageIsItsHexTextAndDecodesBack()
+        {
+            string hex = NewHubStart().XmlPayload;
+            Assert.Equal(64 * 3 - 1, hex.Length);
+
+            CM_DHSP decoded = new CM_DHSP();
+            decoded.XmlPayload = hex;
+            Assert.Equal(eCM_DHSP_ErrorCodes.DHSP_VALID, decoded.DeSerializeHeader());
+            Assert.Equal(eMHAL_MSG_TYPE.MHAL_MSG_CLASS_HUB_START, decoded.eMessageType);
+            Assert.Equal(17, decoded.HubID);
+            Assert.Equal(4242u, decoded.TransactionID);
+            Assert.Equal(Timestamp, decoded.dtMsgTimestamp);
+        }
     }
 }

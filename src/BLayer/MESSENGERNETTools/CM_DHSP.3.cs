@@ -131,9 +131,9 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             {
                 string sTemp = string.Empty;
                 eCM_DHSP_ErrorCodes enumErrorCode = eCM_DHSP_ErrorCodes.DHSP_VALID;
-                // Serialization only runs when Payload is empty. A payload that is already present
-                // is shown as it is, even if DHSPMsg has changed since it was built.
-                if (Payload.Length == 0)
+                // Serialization only runs when Payload is null or empty. A payload that is already
+                // present is shown as it is, even if DHSPMsg has changed since it was built.
+                if (Payload == null || Payload.Length == 0)
                 {
                     enumErrorCode = this.Serialize();
 
