@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools.Control4.Director
