@@ -158,6 +158,7 @@ namespace MESSENGERNETTools.Tests
         [Theory]
         [InlineData(0x1003, 30)]
         [InlineData(0x1002, 300)]
+        [InlineData(0x1002, 1440)]
         public void MetaDataMessageRefusesOtherClassesAndLongTimeToLive(int messageClass, int ttlMinutes)
         {
             Assert.Equal(eCM_DHSP_ErrorCodes.INVALID_MESSAGE_MARSHALING, NewMetaDataMessage(messageClass, ttlMinutes).Serialize());

@@ -101,6 +101,7 @@ namespace MESSENGERNETTools.Tests
         [InlineData(64, (int)eMHAL_MSG_TYPE.MHAL_MSG_CLASS_DEVICE_STATUS, eCM_DHSP_ErrorCodes.INVALID_MESSAGE_TYPE_SIZE)]
         [InlineData(64, (int)eMHAL_MSG_TYPE.MHAL_MSG_CLASS_INTERROGATE, eCM_DHSP_ErrorCodes.INVALID_MESSAGE_TYPE_SIZE)]
         [InlineData(100, (int)eMHAL_MSG_TYPE.MHAL_MSG_CLASS_HUB_START, eCM_DHSP_ErrorCodes.INVALID_MESSAGE_TYPE_SIZE)]
+        [InlineData(100, (int)eMHAL_MSG_TYPE.MHAL_MSG_CLASS_DEVICE_STATUS, eCM_DHSP_ErrorCodes.INVALID_MESSAGE_MARSHALING)]
         public void DeSerializeRejectsBuffersThatDoNotFitTheirType(int length, int typeWord, eCM_DHSP_ErrorCodes expected)
         {
             byte[] buffer = new byte[length];
@@ -108,6 +109,19 @@ namespace MESSENGERNETTools.Tests
             CM_DHSP msg = new CM_DHSP();
             msg.BinPayload = buffer;
             Assert.Equal(expected, msg.DeSerialize());
+        }
+
+        [Fact]
+        public void DeviceAssignFlagsTellAJoinFromALeave()
+        {
+            CM_DHSP msg = new CM_DHSP();
+            msg.eMessageType = eMHAL_MSG_TYPE.MHAL_MSG_CLASS_DEVICE_ASSIGN;
+            msg.DeviceJoiningFlag = 1;
+            Assert.True(msg.DeviceAssignIsDeviceJoin);
+            Assert.False(msg.DeviceAssignIsDeviceLeave);
+            msg.DeviceJoiningFlag = 2;
+            Assert.False(msg.DeviceAssignIsDeviceJoin);
+            Assert.True(msg.DeviceAssignIsDeviceLeave);
         }
 
         [Fact]
@@ -139,6 +153,26 @@ namespace MESSENGERNETTools.Tests
             Assert.Equal(eCM_DHSP_ErrorCodes.DHSP_VALID, decoded.DeSerializeExtended());
             AssertSameHubStart(decoded);
             Assert.Equal(msg.BinExtHeaderPayload, decoded.BinExtHeaderPayload);
+        }
+
+        [Fact]
+        public void ExtendedMessageReportsAnErrorOfItsHeaderOrMessage()
+        {
+            CM_DHSP msg = NewHubStart();
+            msg.SerializeExtended();
+            byte[] shortMessage = new byte[msg.BinExtHeaderPayload.Length + 10];
+            msg.BinExtHeaderPayload.CopyTo(shortMessage, 0);
+            CM_DHSP decoded = new CM_DHSP();
+            decoded.BinEXTPayload = shortMessage;
+            Assert.Equal(eCM_DHSP_ErrorCodes.DHSP_MESSAGE_TOO_SMALL, decoded.DeSerializeExtended());
+
+            CM_DHSP shortHeader = new CM_DHSP();
+            shortHeader.BinPayload = msg.BinPayload;
+            shortHeader.BinEXTPayload = new byte[10];
+            Assert.Equal(eCM_DHSP_ErrorCodes.INVALID_MESSAGE_MARSHALING, shortHeader.DeSerializeExtended());
+
+            msg.eMessageType = eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LOCK_SIGNAL_WEAK;
+            Assert.Equal(eCM_DHSP_ErrorCodes.INVALID_MESSAGE_TYPE, msg.SerializeExtended());
         }
 
         [Fact]

@@ -245,7 +245,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 
                                 {
                                     object o = (object)tttDhspHeader;
-                                    DeSerialize(ref RecvBuf, RecvBuf.Length, ((object)tttDhspHeader).GetType(), ref o);
+                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), ((object)tttDhspHeader).GetType(), ref o);
                                     tttDhspHeader = (MHAL_DHSP_BULK_SER_AUDITS)o;
                                 }
 
@@ -259,8 +259,9 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                         case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_DEVICE_STATUS: //bulk
                             {
                                 // Each bulk case below follows the same pattern. It decodes the
-                                // whole buffer into a type-specific layout, then copies the
-                                // header, the payload, the type and the signature into AGMsg.
+                                // buffer into a type-specific layout, then copies the header, the
+                                // payload, the type and the signature into AGMsg. A buffer shorter
+                                // than that layout cannot be read: INVALID_MESSAGE_MARSHALING.
                                 MHAL_DHSP_BULK_SER_DEVICES tttDhspHeader = new MHAL_DHSP_BULK_SER_DEVICES();
                                 tttDhspHeader.msg.MHAL_hdr = new MHAL_HEADER();
                                 tttDhspHeader.msg = new MHAL_DHSP_BULK_DEVICES();
@@ -268,7 +269,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                                 tttDhspHeader.msg.devStatus.deviceInfo = new MHAL_DEVICE_INFO[32];
                                 {
                                     object o = (object)tttDhspHeader;
-                                    DeSerialize(ref RecvBuf, RecvBuf.Length, ((object)tttDhspHeader).GetType(), ref o);
+                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), ((object)tttDhspHeader).GetType(), ref o);
                                     tttDhspHeader = (MHAL_DHSP_BULK_SER_DEVICES)o;
                                 }
 
@@ -289,7 +290,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                                 tttDhspHeader.msg.firmwareXStatus.data = new MHAL_LOCK_XVERSION[10];
                                 {
                                     object o = (object)tttDhspHeader;
-                                    DeSerialize(ref RecvBuf, RecvBuf.Length, ((object)tttDhspHeader).GetType(), ref o);
+                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), ((object)tttDhspHeader).GetType(), ref o);
                                     tttDhspHeader = (MHAL_DHSP_SER_FIRMWARE_XSTATUS)o;
                                 }
 
@@ -324,15 +325,15 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                                 // newBuffer1 is built in two runs sharing the index x. With header
                                 // size H and extended size E, bytes 36..36+H-1 go to positions
                                 // 0..H-1. Copying then resumes at byte 36+H+E, so the extended
-                                // part is skipped, and fills positions H..411. The 412 limit
-                                // applies to x overall, not to the second run alone. A short input
-                                // stops both runs early and leaves the rest zero.
+                                // part is skipped, and the up to 412 user data bytes fill
+                                // positions H..H+411. A short input stops both runs early and
+                                // leaves the rest zero.
                                 for (int i = iOffSet; (x < XDHSP.M_XDHSP_HEADER_SIZE) && (i < RecvBuf.Length); x++)
                                 {
                                     newBuffer1[x] = RecvBuf[i];
                                     i++;
                                 }
-                                for (int i = (iUSERDATA_LENGTH + iOffSet); (x < 412) && (i < RecvBuf.Length); x++)
+                                for (int i = (iUSERDATA_LENGTH + iOffSet); (x < newBuffer1.Length) && (i < RecvBuf.Length); x++)
                                 {
                                     newBuffer1[x] = RecvBuf[i];
                                     i++;
@@ -360,7 +361,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                                 tttDhspHeader.msg.firmwareStatus.data = new MHAL_LOCK_VERSION[32];
                                 {
                                     object o = (object)tttDhspHeader;
-                                    DeSerialize(ref RecvBuf, RecvBuf.Length, ((object)tttDhspHeader).GetType(), ref o);
+                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), ((object)tttDhspHeader).GetType(), ref o);
                                     tttDhspHeader = (MHAL_DHSP_SER_FIRMWARE_STATUS)o;
                                 }
 
@@ -381,7 +382,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                                 tttDhspHeader.msg.hubStatsStatus.data = new MHAL_LOCK_STATS[32];
 
                                 object o = (object)tttDhspHeader;
-                                DeSerialize(ref RecvBuf, RecvBuf.Length, ((object)tttDhspHeader).GetType(), ref o);
+                                DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), ((object)tttDhspHeader).GetType(), ref o);
                                 tttDhspHeader = (MHAL_DHSP_SER_HUBSTATS_STATUS)o;
 
                                 AGMsg.MHAL_msg.bulk.MHAL_hdr = tttDhspHeader.msg.MHAL_hdr;
@@ -399,7 +400,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                                 tttDhspHeader.msg.hubCommission = new MHAL_HUB_COMMISSION();
 
                                 object o = (object)tttDhspHeader;
-                                DeSerialize(ref RecvBuf, RecvBuf.Length, ((object)tttDhspHeader).GetType(), ref o);
+                                DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), ((object)tttDhspHeader).GetType(), ref o);
                                 tttDhspHeader = (MHAL_DHSP_BULK_SER_HUB_COMMISSION)o;
 
                                 AGMsg.MHAL_msg.bulk.MHAL_hdr = tttDhspHeader.msg.MHAL_hdr;

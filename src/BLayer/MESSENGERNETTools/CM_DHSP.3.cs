@@ -172,9 +172,12 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 {
                     return (eCM_DHSP_ErrorCodes.INVALID_MESSAGE_MARSHALING);
                 }
-                // The result of Serialize is ignored here. The combined buffer uses whatever
-                // Payload holds after the call.
-                this.Serialize();
+                // A message that does not serialize is reported, and no combined buffer is built.
+                enumErrorCode = this.Serialize();
+                if (enumErrorCode != eCM_DHSP_ErrorCodes.DHSP_VALID)
+                {
+                    return (enumErrorCode);
+                }
                 // The extended payload is the header bytes followed directly by the message bytes.
                 // BinEXTPayload splits it again at the same header size.
                 EXTPayload = new byte[EXTHeaderPayload.Length + Payload.Length];
@@ -244,13 +247,16 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             {
                 // The inner message is decoded only when the header decodes. The header is then
                 // serialized again in either case, so EXTHeaderPayload reflects the parsed header
-                // struct. The returned code comes from that serialization, not from the
-                // deserialization.
-                this.DeSerialize();
+                // struct. A decode error is returned before that serialization's code.
+                enumErrorCode = this.DeSerialize();
             }
             this.EXTHeaderPayload = new byte[Marshal.SizeOf((object)DHSPMsgExtendedHdr)];
-            enumErrorCode = this.SerializeExtendedHeader(ref DHSPMsgExtendedHdr, ref EXTHeaderPayload);
-            return (enumErrorCode);
+            eCM_DHSP_ErrorCodes enumSerializeCode = this.SerializeExtendedHeader(ref DHSPMsgExtendedHdr, ref EXTHeaderPayload);
+            if (enumErrorCode != eCM_DHSP_ErrorCodes.DHSP_VALID)
+            {
+                return (enumErrorCode);
+            }
+            return (enumSerializeCode);
         }
         public eMHAL_HUB_CLASS eHubClass
         {
@@ -542,7 +548,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 if (DHSPMsg.MHAL_msgType == eMHAL_MSG_TYPE.MHAL_MSG_CLASS_DEVICE_ASSIGN)
                 {
                     byte val = DHSPMsg.MHAL_msg.msg.MHAL_msg.deviceAssign.flags;
-                    byte checkVal = 0x00;
+                    // Bit 1 of the flags marks a device leave.
+                    byte checkVal = 0x02;
 
                     if ((val & (byte)checkVal) > 0) { return true; }
                     else return false;
@@ -591,7 +598,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 else
                 {
                     DHSPMsg.MHAL_msg.msg.MHAL_hdr.priority = value;
-                    DHSPMsg.MHAL_msg.bulk.MHAL_hdr.unused1 = Convert.ToByte(0x99);
+                    DHSPMsg.MHAL_msg.msg.MHAL_hdr.unused1 = Convert.ToByte(0x99);
                 }
             }
         }

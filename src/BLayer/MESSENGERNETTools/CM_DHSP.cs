@@ -57,6 +57,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             IntPtr myPtr = Marshal.AllocHGlobal(Marshal.SizeOf(laMessage2));
             Marshal.Copy(myByteArray, 0, myPtr, Marshal.SizeOf(laMessage2));
             laMessage2 = (LockAuditDescriptor)Marshal.PtrToStructure(myPtr, laMessage2.GetType());
+            Marshal.FreeHGlobal(bPtr);
+            Marshal.FreeHGlobal(myPtr);
 
             //- testing passing of intermediary message types
             LockStatusDescriptor lInfo;
@@ -94,7 +96,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         //- general serialization
         private byte[] Serialize(object AStruct, int structLen)
         {
-            IntPtr bPtr;
+            IntPtr bPtr = IntPtr.Zero;
             try
             {
                 bPtr = Marshal.AllocHGlobal(structLen);
@@ -108,35 +110,44 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 Marshal.StructureToPtr(AStruct, bPtr, false);
                 byte[] byteArray = new byte[structLen];
                 Marshal.Copy(bPtr, byteArray, 0, structLen);
-                Marshal.FreeHGlobal(bPtr);
                 return byteArray;
 
             }
             catch (Exception ex)
             {
+                // The caller's own catch turns the failure into its error code.
                 LogExceptionMsg(ex);
+                throw;
             }
-            return null;
+            finally
+            {
+                Marshal.FreeHGlobal(bPtr);
+            }
         }
 
         /// <summary>
         /// Copies structLen bytes from the array into native memory and rebuilds a structure of
-        /// structType from them. On failure the exception is logged and DestObj is left as it was,
-        /// so callers cannot tell from the result that the read failed.
+        /// structType from them. On failure the exception is logged and thrown again, so the
+        /// caller's catch reports the failed read.
         /// </summary>
         private void DeSerialize(ref byte[] MyByteArray, int structLen, Type structType, ref object DestObj)
         {
+            IntPtr myPtr = IntPtr.Zero;
             try
             {
-                IntPtr myPtr = Marshal.AllocHGlobal(structLen);
+                myPtr = Marshal.AllocHGlobal(structLen);
                 Marshal.Copy(MyByteArray, 0, myPtr, structLen);
                 DestObj = Marshal.PtrToStructure(myPtr, structType);
-                Marshal.FreeHGlobal(myPtr);
 
             }
             catch (Exception ex)
             {
                 LogExceptionMsg(ex);
+                throw;
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(myPtr);
             }
         }
 
@@ -293,12 +304,10 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 
                             myMsg.MessageTime = dtMsgTimestamp;
 
-                            // The TTL counts only the Hours and Minutes parts of the span, so
-                            // whole days are dropped: an expiry 1 day 2 h 5 min after the message
-                            // time gives 2*60+5 = 125 minutes. A negative span yields a negative
-                            // count.
+                            // The TTL counts the whole minutes of the span, days included. A
+                            // negative span yields a negative count.
                             ttl = TimeSpan.FromTicks(dtMsgExpiryTimestamp.Ticks - dtMsgTimestamp.Ticks);
-                            int ttl_min = (int)ttl.Hours * 60 + (int)ttl.Minutes;
+                            int ttl_min = (int)ttl.TotalMinutes;
                             // A zero TTL is raised to 1 minute, so an expiry equal to the message
                             // time, or less than a minute after it, still yields a non-zero TTL.
                             if (ttl_min == 0)
@@ -540,10 +549,9 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 
                 //- get extended header
                 oMsg = (object)AExtHeaderMsg;
-                // The whole received buffer length is copied as the structure length. A buffer
-                // shorter than MHAL_DHSP_EXT_HEADER leaves part of the native block uninitialised
-                // before PtrToStructure reads it.
-                DeSerialize(ref RecvBuf, RecvBuf.Length, AExtHeaderMsg.GetType(), ref oMsg);
+                // Only the header's own size is copied; a buffer shorter than MHAL_DHSP_EXT_HEADER
+                // cannot be read and is reported as INVALID_MESSAGE_MARSHALING.
+                DeSerialize(ref RecvBuf, Marshal.SizeOf(AExtHeaderMsg), AExtHeaderMsg.GetType(), ref oMsg);
                 AExtHeaderMsg = (MHAL_DHSP_EXT_HEADER)oMsg;
 
                 return eCM_DHSP_ErrorCodes.DHSP_VALID;

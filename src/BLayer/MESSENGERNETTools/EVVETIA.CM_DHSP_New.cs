@@ -120,6 +120,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 // PtrToStructure returns a new boxed instance. The value passed through x2
                 // supplies only its runtime type.
                 msgKeyData2 = (MHAL_KEYDATA)Marshal.PtrToStructure(p2, x2.GetType());
+                Marshal.FreeHGlobal(data);
+                Marshal.FreeHGlobal(p2);
                 return true;
             }
             catch (Exception ex)
@@ -210,6 +212,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 // Returns true once the bytes map back to an MHAL_DHSP_MSG. The fields of msg2 are
                 // not compared with msg.
                 msg2 = (MHAL_DHSP_MSG)Marshal.PtrToStructure(intPtr2, msg2.GetType());
+                Marshal.FreeHGlobal(intPtr);
+                Marshal.FreeHGlobal(intPtr2);
                 return true;
             }
             catch (Exception ex)
