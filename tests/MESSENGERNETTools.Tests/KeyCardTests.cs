@@ -43,6 +43,12 @@ namespace MESSENGERNETTools.Tests
             badMonth[11] = 0xC0;
             foreach (byte[] card in new[] { new byte[16], new byte[18], null, badMonth })
                 Assert.False(CM_DHSP.GetDetailKeyInfofromKeyBuffer(card, ref level, ref id, ref type, ref index, ref sequence, ref keyTime, ref property));
+
+            string keyRef = "unchanged";
+            Assert.False(new CM_DHSP().GetSetKEYRef(new byte[16], ref keyRef));
+            Assert.Equal("unchanged", keyRef);
+            Assert.False(new CM_DHSP().GetKEYRefQualifier(badMonth, ref level, ref index, ref property));
+            Assert.Equal(new object[] { (byte)0, (ushort)0, (ushort)0 }, new object[] { level, index, property });
         }
 
         [Fact]

@@ -70,11 +70,13 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 			bool bRet;
 			try
 			{
-				bRet = GetDetailKeyInfofromKeyBuffer(byteArray, ref bKeyLevel, ref bKeyType, ref bKeyID, ref usKeyIndex, ref usKeySequence, ref dtNewKeyTime, ref usPropertyID);
-				sRefKEY = MakeKeyREF(bKeyLevel, bKeyType, bKeyID, usKeyIndex, usKeySequence, dtNewKeyTime, usPropertyID);
+				bRet = GetDetailKeyInfofromKeyBuffer(byteArray, ref bKeyLevel, ref bKeyID, ref bKeyType, ref usKeyIndex, ref usKeySequence, ref dtNewKeyTime, ref usPropertyID);
+				if (!bRet)
+					return false;
+				sRefKEY = MakeKeyREF(bKeyLevel, bKeyID, bKeyType, usKeyIndex, usKeySequence, dtNewKeyTime, usPropertyID);
 
 				this.eMessageType = eMHAL_MSG_TYPE.MHAL_MSG_CLASS_KEY_USED;
-				CreateKeyUsedMessage(bKeyType, usKeyIndex, bKeyLevel, usKeySequence, bKeyID, 8, ConvertDateTimeToMessenger(dtNewKeyTime), ConvertDateTimeToMessenger(DateTime.Now), usPropertyID);
+				CreateKeyUsedMessage(bKeyID, usKeyIndex, bKeyLevel, usKeySequence, bKeyType, 8, ConvertDateTimeToMessenger(dtNewKeyTime), ConvertDateTimeToMessenger(DateTime.Now), usPropertyID);
 				return true;
 			}
 			catch
@@ -84,8 +86,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 		}
 
 		/// <summary>
-		/// Returns only the level, index and property. On an exception these three are reset to 0
-		/// and false is returned.
+		/// Returns only the level, index and property. When the buffer cannot be read these three
+		/// are reset to 0 and false is returned.
 		/// </summary>
 		public bool GetKEYRefQualifier(byte[] byteArray, ref byte bKeyLevel, ref UInt16 usKeyIndex, ref UInt16 usPropertyID)
 		{
@@ -96,15 +98,16 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 			bool bRet;
 			try
 			{
-				bRet = GetDetailKeyInfofromKeyBuffer(byteArray, ref bKeyLevel, ref bKeyType, ref bKeyID, ref usKeyIndex, ref usKeySequence, ref dtNewKeyTime, ref usPropertyID);
-				return true;
+				bRet = GetDetailKeyInfofromKeyBuffer(byteArray, ref bKeyLevel, ref bKeyID, ref bKeyType, ref usKeyIndex, ref usKeySequence, ref dtNewKeyTime, ref usPropertyID);
+				if (bRet)
+					return true;
 			}
 			catch
 			{
-				usPropertyID = 0;
-				bKeyLevel = 0;
-				usKeyIndex = 0;
 			}
+			usPropertyID = 0;
+			bKeyLevel = 0;
+			usKeyIndex = 0;
 			return false;
 		}
 
