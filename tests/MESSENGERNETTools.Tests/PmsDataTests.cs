@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools;
+using EVVETIA.Wireless.BLayer.WirelessTools;
 using Xunit;
 
 namespace MESSENGERNETTools.Tests
@@ -16,9 +17,18 @@ namespace MESSENGERNETTools.Tests
 
             request.RoomNumber = "12";
             request.UserDef = new[] { "x" };
+            request.IsUnassigned = request.IsOldRoomUnassigned = request.RequestToOverwriteKey = true;
+            request.VIPGroup = request.SiteID = 3;
+            request.eMsgClass = (eLegacyMessageClass)0x1001;
+            request.OldRoomList = request.PassDeviceList = new[] { "101" };
+            request.ElevatorMask = request.VariableKey6BytesList = new byte[6];
             request.Init();
             Assert.Equal("0", request.RoomNumber);
             Assert.Null(request.UserDef);
+            Assert.False(request.IsUnassigned || request.IsOldRoomUnassigned || request.RequestToOverwriteKey);
+            Assert.Equal(new[] { 0, 0, 0 }, new[] { request.VIPGroup, request.SiteID, (int)request.eMsgClass });
+            Assert.True(request.OldRoomList == null && request.PassDeviceList == null);
+            Assert.True(request.ElevatorMask == null && request.VariableKey6BytesList == null);
         }
 
         [Theory]

@@ -520,6 +520,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             // Init is also used to reset an instance for reuse; a field added to the class but not
             // reset here keeps the previous request's value.
             eMsgType = eTokenKeyServiceTypes.TokenKeyUnknown ;
+            eMsgClass = default(eLegacyMessageClass);
             KeyCount = 0 ;
             KeyCoder = "0" ;
             KeyType = eKeyType.New ;
@@ -553,7 +554,9 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             SUI = string.Empty ;
             UO = string.Empty ;
             TI = DefaultDT ;
+            VIPGroup = 0 ;
             RoomList = null  ;
+            OldRoomList = null;
             GuestName = string.Empty  ;
             KCEmployeeID = 0  ;
             KeyID = string.Empty  ;
@@ -562,6 +565,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             Qualifier = 0 ;
             KeyName = string.Empty  ;
             UnassignedKeyId = string.Empty  ;
+            IsUnassigned = false ;
+            IsOldRoomUnassigned = false ;
             bGrantAccessToPredefinedSuiteDoors = false ;
             eRoomWatchTransType = eReservationTransactionType.None ;
             PassLevelGroupID = 0 ;
@@ -579,6 +584,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             FullOldVIPNumber = string.Empty;
             WorkstationID = string.Empty;
             OverwriteIfExists = true;
+            RequestToOverwriteKey = false;
             ReservationStatusType = eReservationStatusType.None ;
             VIPCheckInByPMS = false ;
             RoomStatusVCI = true;
@@ -591,11 +597,15 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             ResortIDInfo = string.Empty;
             DeleteReservation = false;
             LockLevelKeyId = 0 ;
+            ElevatorMask = null;
             IsElevator = false ;
             VIPNumberFromUUID = false;
             UUIDNumberFormat = 0;
             KeyDeviceUID = String.Empty;
             SymelorProductLine = default(eSymelorProductLine);
+            PassDeviceList = null;
+            VariableKey6BytesList = null;
+            SiteID = 0;
             DeliverKeyToPMS = false;
             DeliverKeyToPhone = false;
             KeyOwnerPhoneNumber = string.Empty;
