@@ -82,7 +82,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 		public	string	From;
         [XmlElementAttribute(Namespace = "http://schemas.xmlsoap.org/ws/2004/08/addressing")]
 		public	Guid	MessageID;
-		[XmlElementAttribute(Namespace = "http://schemas.xmlsoap.org/ws/2004/08/addressing/role/anonymous") ]
+		[XmlElementAttribute(Namespace = "http://schemas.xmlsoap.org/ws/2004/08/addressing")]
 		public	string	ReplyTo;
 		[XmlElementAttribute(Namespace = "http://schemas.xmlsoap.org/ws/2004/08/addressing")]
 		public	string	To;

@@ -205,8 +205,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         /// </summary>
         [StringValue("Unable to access event viewer for writing. This might be related to security issues with Windows. Make sure SYMELOR services have administrative rights.")]VIP_FatalErrorWithEViewer =                     423,
         [StringValue("Some configuration data was not set.")]VIP_DataNotFound = 424,
-        [StringValue("Generic exception message notifying a system error occured.")]VIP_EncoderBusy = 425,
-        [StringValue("The selected encoder is busy.")]VIP_Failed = 426,
+        [StringValue("The selected encoder is busy.")]VIP_EncoderBusy = 425,
+        [StringValue("Generic exception message notifying a system error occured.")]VIP_Failed = 426,
         [StringValue("The VIP Number format is incorrect.")]IncorrectVIPNumberFormat = 427,
         [StringValue("he system could not build the VIP Number..")]VIPNumberFailedToBuild = 428,
         /// <summary>

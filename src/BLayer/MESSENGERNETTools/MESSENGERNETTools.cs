@@ -89,7 +89,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 		/// <summary>
 		/// HTML line break used where text goes to a web page instead of CR_LF.
 		/// </summary>
-		public const string		WCR_LF					= "<b />";
+		public const string		WCR_LF					= "<br />";
 
 		// ----------------------
 		// EVVETIA PMS Encoding Interface

@@ -232,7 +232,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 		/// <summary>
 		/// Fixed capacity of 18 records; recCount holds how many of them are in use.
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 18, ArraySubType = UnmanagedType.U1)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 18, ArraySubType = UnmanagedType.Struct)]
 		public MHAL_AUDITREC[] records;
 		[MarshalAs(UnmanagedType.U4)]
 		public uint recCount;

@@ -346,7 +346,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools {
 	/// </summary>
 	[Serializable] [StructLayout(LayoutKind.Sequential,Pack=1)]
 	internal struct MHAL_FIRMWARE_STATUS {
-		[MarshalAs(UnmanagedType.ByValArray, ArraySubType=UnmanagedType.U1, SizeConst=32)]
+		[MarshalAs(UnmanagedType.ByValArray, ArraySubType=UnmanagedType.Struct, SizeConst=32)]
 		public MHAL_LOCK_VERSION[] data;
 		public System.UInt32 hubDate;
 		public System.UInt16 numDevices;
@@ -392,7 +392,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools {
 	/// </summary>
 	[Serializable] [StructLayout(LayoutKind.Sequential,Pack=1)]
 	internal struct MHAL_FIRMWARE_XSTATUS {
-		[MarshalAs(UnmanagedType.ByValArray, ArraySubType=UnmanagedType.U1, SizeConst=10)]
+		[MarshalAs(UnmanagedType.ByValArray, ArraySubType=UnmanagedType.Struct, SizeConst=10)]
 		public MHAL_LOCK_XVERSION[] data;
 		public System.UInt32 hubDate;
 		public System.UInt16 numDevices;
@@ -465,7 +465,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools {
 	/// </summary>
 	[Serializable] [StructLayout(LayoutKind.Sequential,Pack=1)]
 	internal struct MHAL_HUBSTATS_STATUS {
-		[MarshalAs(UnmanagedType.ByValArray, ArraySubType=UnmanagedType.U1, SizeConst=32)]
+		[MarshalAs(UnmanagedType.ByValArray, ArraySubType=UnmanagedType.Struct, SizeConst=32)]
 		public MHAL_LOCK_STATS[] data;
 		public System.UInt16 numDevices;
 		public System.UInt32 uptimeSeconds;
