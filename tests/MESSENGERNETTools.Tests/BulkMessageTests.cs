@@ -116,6 +116,8 @@ namespace MESSENGERNETTools.Tests
             BitConverter.GetBytes(987654u).CopyTo(buffer, 8 + 12);
 
             CM_DHSP decoded = Decode(buffer);
+            // A collection while the message lives must find only real references in it.
+            GC.Collect();
             Assert.Equal(type, decoded.eMessageType);
             Assert.Equal(4321, decoded.HubID);
             Assert.Equal(987654u, decoded.TransactionID);

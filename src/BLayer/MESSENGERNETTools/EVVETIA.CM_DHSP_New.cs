@@ -453,8 +453,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 sResult += "MHAL_FIRMWARE_STATUS Initialize OK\n";
                 objMHAL_DHSP_MSG_UNION.keyUsed = objMHAL_KEYUSED;
                 sResult += "MHAL_DHSP_MSG_UNION Initialize OK\n";
-                // All three assignments write into the same union. If its members overlap in an
-                // explicit layout, the last write, auditData, decides the shared bytes.
+                // The three assignments fill three members of the same union; each keeps its own
+                // bytes.
                 objMHAL_DHSP_BULK_MSG_UNION.commData = objMHAL_HUB_COMMISSION;
                 objMHAL_DHSP_BULK_MSG_UNION.devStatus = objMHAL_DEVICE_STATUS;
                 objMHAL_DHSP_BULK_MSG_UNION.auditData = objMHAL_AUDITDATA;

@@ -182,25 +182,19 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools {
 	}
 
 	/// <summary>
-	/// Every member sits at offset 8, so the first eight bytes of this overlay belong to no member.
-	/// The members carry array references, which must be pointer-aligned for the type to load in a
-	/// 64-bit process. The union is only held in memory: the wire layouts are the *_SER* structs.
+	/// The members carry array references, so they may not share bytes: the garbage collector
+	/// would read one member's numbers as another member's array reference. Each message class
+	/// keeps its own member. The union is only held in memory: the wire layouts are the *_SER*
+	/// structs.
 	/// </summary>
-	[Serializable] [StructLayout(LayoutKind.Explicit,Pack=1)]
+	[Serializable] [StructLayout(LayoutKind.Sequential,Pack=1)]
 	internal struct MHAL_DHSP_BULK_MSG_UNION {
-		[FieldOffset(8)]
 		public MHAL_DEVICE_STATUS devStatus;
-		[FieldOffset(8)]
 		public MHAL_AUDITDATA auditData;
-		[FieldOffset(8)]
 		public MHAL_HUB_COMMISSION commData;
-		[FieldOffset(8)]
 		public MHAL_FIRMWARE_STATUS firmwareStatus;
-		[FieldOffset(8)]
 		public MHAL_FIRMWARE_XSTATUS firmwareXStatus;
-		[FieldOffset(8)]
 		public METADATA_ATTRIBUTS metaData;
-		[FieldOffset(8)]
 		public MHAL_HUBSTATS_STATUS hubSTATSStatus;
 	}
 
