@@ -193,7 +193,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                                 // Bytes 36..39 form a little-endian value, e.g. 05 00 00 00 gives
                                 // 5. Values of 65535 or more map to UNIDENTIFIED instead of being
                                 // cast into the enum.
-                                if (tuwHubCode < 65535u)
+                                if (tuwHubCode < (UInt32)eMHAL_HUB_ERROR_CODE.UNIDENTIFIED)
                                     dhspHeader.msg.MHAL_msg.hubError = (eMHAL_HUB_ERROR_CODE)(Enum.ToObject(typeof(eMHAL_HUB_ERROR_CODE), tuwHubCode));
                                 else dhspHeader.msg.MHAL_msg.hubError = eMHAL_HUB_ERROR_CODE.UNIDENTIFIED;
                             }
@@ -458,7 +458,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 msgType |= ((UInt32)(RecvBuf[1])) << 8;
                 msgType |= ((UInt32)(RecvBuf[0]));
 
-                valid = msgType < 16658u;
+                valid = msgType < (UInt32)eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LAST;
 
                 if (valid == false) return eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LAST;
                 else return (eMHAL_MSG_TYPE)(msgType);
@@ -485,7 +485,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 msgType |= ((UInt32)(RecvBuf[2 + Marshal.SizeOf(tttDhspHeader)])) << 16;
                 msgType |= ((UInt32)(RecvBuf[1 + Marshal.SizeOf(tttDhspHeader)])) << 8;
                 msgType |= ((UInt32)(RecvBuf[Marshal.SizeOf(tttDhspHeader)]));
-                valid = msgType < 16658u;
+                valid = msgType < (UInt32)eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LAST;
                 if (valid == false) return eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LAST;
                 else                return (eMHAL_MSG_TYPE)(msgType);
             }
@@ -508,7 +508,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         public static DateTime ConvertToDateTime(UInt32 uiDate)
         {
             DateTime dtDate = new DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc);
-            dtDate = dtDate.AddSeconds(3652 * 86400);     // messenger dates count from 1980-01-01
+            dtDate = dtDate.AddSeconds(EPOCH_UNIX_TIME_OFFSET_1980);     // messenger dates count from 1980-01-01
 
             try
             {
@@ -537,7 +537,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 TimeSpan tsValue;
 
                 dtDtValue = dtValue;
-                dtDtValue = dtDtValue.AddSeconds(-(3652 * 86400));     // messenger dates count from 1980-01-01
+                dtDtValue = dtDtValue.AddSeconds(-EPOCH_UNIX_TIME_OFFSET_1980);     // messenger dates count from 1980-01-01
 
                 tsValue = new TimeSpan(dtDtValue.Ticks - dtDate.Ticks);
                 return ((UInt32)(tsValue.TotalSeconds));

@@ -273,7 +273,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 
                 // Raw values of 4 and above are reported as HUB_CLASS_LAST and are never cast
                 // directly.
-                if (TempValue >= 4)
+                if (TempValue >= (UInt32)eMHAL_HUB_CLASS.HUB_CLASS_LAST)
                 {
                     return (eMHAL_HUB_CLASS.HUB_CLASS_LAST);
                 }
@@ -530,7 +530,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                     byte val = DHSPMsg.MHAL_msg.msg.MHAL_msg.deviceAssign.flags;
 
                     // Bit 0 of the flags marks a device join.
-                    if ((val & 1) > 0) { return true; }
+                    if ((val & (byte)eDeviceAssocFlag.MHAL_DEVICE_JOIN_FLAG) > 0) { return true; }
                     else return false;
                 }
                 else
@@ -549,9 +549,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 {
                     byte val = DHSPMsg.MHAL_msg.msg.MHAL_msg.deviceAssign.flags;
                     // Bit 1 of the flags marks a device leave.
-                    byte checkVal = 0x02;
-
-                    if ((val & (byte)checkVal) > 0) { return true; }
+                    if ((val & (byte)eDeviceAssocFlag.MHAL_DEVICE_OFFLINE_FLAG) > 0) { return true; }
                     else return false;
                 }
                 else

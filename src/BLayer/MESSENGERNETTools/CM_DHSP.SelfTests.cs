@@ -303,7 +303,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 msgtype |= (uint)arr[1] << 8;
                 msgtype |= (uint)arr[0];
 
-                bool testorientation = (msgtype < (int)16658);
+                bool testorientation = (msgtype < (uint)eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LAST);
 
                 // Enum.ToObject does not check that the value is a defined member, so an unknown
                 // message type still yields an eMHAL_MSG_TYPE and never throws here.

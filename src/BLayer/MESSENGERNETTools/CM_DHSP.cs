@@ -29,7 +29,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             LockAuditDescriptor la;
             //- testing passing of intermediary message types
             la = new LockAuditDescriptor();
-            la.CredentialId = new byte[7];
+            la.CredentialId = new byte[LockAuditDescriptor.AUDIT_CREDENTIALID_SIZE];
             for (int i = 0; i < la.CredentialId .Length; i++) la.CredentialId[i] = 0x43;
 
             la.EventCode = 0x45;
@@ -41,7 +41,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             byte[] serBytes = Serialize(la, Marshal.SizeOf(la));
             LockAuditDescriptor laMessage;
             laMessage = new LockAuditDescriptor();
-            laMessage.CredentialId = new byte[7];
+            laMessage.CredentialId = new byte[LockAuditDescriptor.AUDIT_CREDENTIALID_SIZE];
             object oAudit = (object)laMessage;
             DeSerialize(ref serBytes, Marshal.SizeOf(laMessage), laMessage.GetType(), ref oAudit);
             laMessage = (LockAuditDescriptor)oAudit;
@@ -53,7 +53,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 
             LockAuditDescriptor laMessage2;
             laMessage2 = new LockAuditDescriptor();
-            laMessage2.CredentialId = new byte[7];
+            laMessage2.CredentialId = new byte[LockAuditDescriptor.AUDIT_CREDENTIALID_SIZE];
             IntPtr myPtr = Marshal.AllocHGlobal(Marshal.SizeOf(laMessage2));
             Marshal.Copy(myByteArray, 0, myPtr, Marshal.SizeOf(laMessage2));
             laMessage2 = (LockAuditDescriptor)Marshal.PtrToStructure(myPtr, laMessage2.GetType());
