@@ -31,34 +31,26 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 		/// </summary>
 		public bool MakeKey(byte[] MACAddress, uint PropertyID, uint HubID, ref uint[] Key)
 		{
-			uint iTempPropertyID = (uint)PropertyID;
-			uint iTempHubID = (uint)HubID;
-
-			uint iTempPropertyID_HubID = 0;
 			// Low byte of the property ID goes to the top byte, then its second byte, then the hub
 			// ID's low and second bytes. Property 0x1234 and hub 0x0056 give 0x34125600.
-			iTempPropertyID_HubID = (uint)((ushort)(iTempPropertyID & 0xFF) << 24);
-			iTempPropertyID_HubID |= (uint)((ushort)((iTempPropertyID >> 8) & 0xFF) << 16);
-			iTempPropertyID_HubID |= (uint)((ushort)(iTempHubID & 0xFF) << 8);
-			iTempPropertyID_HubID |= (uint)((ushort)((iTempHubID >> 8) & 0xFF));
+			uint iTempPropertyID_HubID = (PropertyID & 0xFF) << 24;
+			iTempPropertyID_HubID |= ((PropertyID >> 8) & 0xFF) << 16;
+			iTempPropertyID_HubID |= (HubID & 0xFF) << 8;
+			iTempPropertyID_HubID |= (HubID >> 8) & 0xFF;
 
-			uint iTempMACAddress_0_1 = 0;
-			uint iTempMACAddress_2_3 = 0;
-			uint iTempMACAddress_4_5_0 = 0;
-
-			iTempMACAddress_0_1 = (uint)MACAddress[0] << 24;
+			uint iTempMACAddress_0_1 = (uint)MACAddress[0] << 24;
 			iTempMACAddress_0_1 |= (uint)MACAddress[1] << 16;
 			iTempMACAddress_0_1 |= (uint)MACAddress[2] << 8;
 			iTempMACAddress_0_1 |= MACAddress[3];
 
 			// This word reuses MAC bytes 0 and 1 after bytes 4 and 5, so every key word holds four
 			// MAC or ID bytes.
-			iTempMACAddress_4_5_0 = (uint)MACAddress[4] << 24;
+			uint iTempMACAddress_4_5_0 = (uint)MACAddress[4] << 24;
 			iTempMACAddress_4_5_0 |= (uint)MACAddress[5] << 16;
 			iTempMACAddress_4_5_0 |= (uint)MACAddress[0] << 8;
 			iTempMACAddress_4_5_0 |= MACAddress[1];
 
-			iTempMACAddress_2_3 = (uint)MACAddress[2] << 24;
+			uint iTempMACAddress_2_3 = (uint)MACAddress[2] << 24;
 			iTempMACAddress_2_3 |= (uint)MACAddress[3] << 16;
 			iTempMACAddress_2_3 |= (uint)MACAddress[4] << 8;
 			iTempMACAddress_2_3 |= MACAddress[5];
@@ -75,14 +67,14 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 		public bool EncodeMessage(ref byte[] Message, ref uint[] Key)
 		{
 			// The native return value is ignored, so this always reports true.
-			long lReturn = xxTEA_Encode(Message, Message.Length, Key);
+			xxTEA_Encode(Message, Message.Length, Key);
 			return true;
 		}
 
 		public bool DecodeMessage(ref byte[] Message, ref uint[] Key)
 		{
 			// As with encoding, the buffer is changed in place and the result is always true.
-			long lReturn = xxTEA_Decode(Message, Message.Length, Key);
+			xxTEA_Decode(Message, Message.Length, Key);
 			return true;
 		}
 

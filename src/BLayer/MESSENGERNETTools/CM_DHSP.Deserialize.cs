@@ -30,8 +30,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                     eErrCode = eCM_DHSP_ErrorCodes.DHSP_MESSAGE_TOO_SMALL; goto endfun;
                 }
 
-                eMHAL_MSG_TYPE eMsgTypeCur = new eMHAL_MSG_TYPE();
-                eMsgTypeCur = GetMessageType(RecvBuf);
+                eMHAL_MSG_TYPE eMsgTypeCur = GetMessageType(RecvBuf);
 
                 // GetMessageType returns MHAL_MSG_CLASS_LAST both for out-of-range values and for
                 // read failures, so both end up here.
@@ -54,16 +53,16 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                     if (this.IsDHSPMsg(RecvBuf) == true)
                     {
                         AGMsg.MHAL_msg.msg.MHAL_hdr = new MHAL_HEADER();
-                        object o = (object)AGMsg.MHAL_msg.msg.MHAL_hdr;
-                        DeSerialize(ref hdrbytes, hdrbytes.Length, ((object)AGMsg.MHAL_msg.msg.MHAL_hdr).GetType(), ref o);
+                        object o = AGMsg.MHAL_msg.msg.MHAL_hdr;
+                        DeSerialize(ref hdrbytes, hdrbytes.Length, AGMsg.MHAL_msg.msg.MHAL_hdr.GetType(), ref o);
                         AGMsg.MHAL_msg.msg.MHAL_hdr = (MHAL_HEADER)o;
                     }
                     //it is bulk DHSP message
                     else
                     {
                         AGMsg.MHAL_msg.bulk.MHAL_hdr = new MHAL_HEADER();
-                        object o = (object)AGMsg.MHAL_msg.bulk.MHAL_hdr;
-                        DeSerialize(ref hdrbytes, hdrbytes.Length, ((object)AGMsg.MHAL_msg.bulk.MHAL_hdr).GetType(), ref o);
+                        object o = AGMsg.MHAL_msg.bulk.MHAL_hdr;
+                        DeSerialize(ref hdrbytes, hdrbytes.Length, AGMsg.MHAL_msg.bulk.MHAL_hdr.GetType(), ref o);
                         AGMsg.MHAL_msg.bulk.MHAL_hdr = (MHAL_HEADER)o;
                     }
 
@@ -130,8 +129,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                             tttDhspHeader.msg = new MHAL_DHSP_FIRMWARE();
                             tttDhspHeader.msg.fwupdate = new MHAL_FWUPDATE();
                             {
-                                object o1 = (object)tttDhspHeader;
-                                DeSerialize(ref RecvBuf, RecvBuf.Length, ((object)tttDhspHeader).GetType(), ref o1);
+                                object o1 = tttDhspHeader;
+                                DeSerialize(ref RecvBuf, RecvBuf.Length, tttDhspHeader.GetType(), ref o1);
                                 tttDhspHeader = (MHAL_DHSP_SER_FIRMWARE)o1;
                             }
 
@@ -216,8 +215,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                         // This generic decode runs for every plain type that reaches the end of
                         // the switch. That includes firmware, whose fields were copied in above.
                         // Only the union member prepared in the case can hold payload data.
-                        object o = (object)dhspHeader;
-                        DeSerialize(ref RecvBuf, RecvBuf.Length, ((object)dhspHeader).GetType(), ref o);
+                        object o = dhspHeader;
+                        DeSerialize(ref RecvBuf, RecvBuf.Length, dhspHeader.GetType(), ref o);
                         dhspHeader = (MHAL_DHSP_SER)o;
                     }
 
@@ -244,8 +243,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                                     tttDhspHeader.msg.auditData.records[i].rec = new byte[22];
 
                                 {
-                                    object o = (object)tttDhspHeader;
-                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), ((object)tttDhspHeader).GetType(), ref o);
+                                    object o = tttDhspHeader;
+                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), tttDhspHeader.GetType(), ref o);
                                     tttDhspHeader = (MHAL_DHSP_BULK_SER_AUDITS)o;
                                 }
 
@@ -268,8 +267,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                                 tttDhspHeader.msg.devStatus = new MHAL_DEVICE_STATUS();
                                 tttDhspHeader.msg.devStatus.deviceInfo = new MHAL_DEVICE_INFO[32];
                                 {
-                                    object o = (object)tttDhspHeader;
-                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), ((object)tttDhspHeader).GetType(), ref o);
+                                    object o = tttDhspHeader;
+                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), tttDhspHeader.GetType(), ref o);
                                     tttDhspHeader = (MHAL_DHSP_BULK_SER_DEVICES)o;
                                 }
 
@@ -289,8 +288,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                                 tttDhspHeader.msg.firmwareXStatus = new MHAL_FIRMWARE_XSTATUS();
                                 tttDhspHeader.msg.firmwareXStatus.data = new MHAL_LOCK_XVERSION[10];
                                 {
-                                    object o = (object)tttDhspHeader;
-                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), ((object)tttDhspHeader).GetType(), ref o);
+                                    object o = tttDhspHeader;
+                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), tttDhspHeader.GetType(), ref o);
                                     tttDhspHeader = (MHAL_DHSP_SER_FIRMWARE_XSTATUS)o;
                                 }
 
@@ -310,11 +309,11 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 
                                 int iUSERDATA_LENGTH = XDHSP.M_XDHSP_HEADER_SIZE + XDHSP.M_XDHSP_HEADER_SIZE_EXTENDED;
                                 int iOffSet = 36;
-                                object o = (object)tttDhspHeader2;
+                                object o = tttDhspHeader2;
                                 // Only the first 36 bytes (iOffSet doubles as the length) are read
                                 // into the metadata header structure. The bytes after them are
                                 // handed to M_XDHSP below instead.
-                                DeSerialize(ref RecvBuf, iOffSet, ((object)tttDhspHeader2).GetType(), ref o);
+                                DeSerialize(ref RecvBuf, iOffSet, tttDhspHeader2.GetType(), ref o);
                                 tttDhspHeader2 = (MHAL_DHSP_SER_METADATA_ATTRIBUTS)o;
                                 AGMsg.MHAL_msg.bulk.MHAL_hdr = tttDhspHeader2.msg.MHAL_hdr;
                                 AGMsg.MHAL_msgType = tttDhspHeader2.MHAL_msgType;
@@ -360,8 +359,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                                 tttDhspHeader.msg.firmwareStatus = new MHAL_FIRMWARE_STATUS();
                                 tttDhspHeader.msg.firmwareStatus.data = new MHAL_LOCK_VERSION[32];
                                 {
-                                    object o = (object)tttDhspHeader;
-                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), ((object)tttDhspHeader).GetType(), ref o);
+                                    object o = tttDhspHeader;
+                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), tttDhspHeader.GetType(), ref o);
                                     tttDhspHeader = (MHAL_DHSP_SER_FIRMWARE_STATUS)o;
                                 }
 
@@ -381,8 +380,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                                 tttDhspHeader.msg.hubStatsStatus = new MHAL_HUBSTATS_STATUS();
                                 tttDhspHeader.msg.hubStatsStatus.data = new MHAL_LOCK_STATS[32];
 
-                                object o = (object)tttDhspHeader;
-                                DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), ((object)tttDhspHeader).GetType(), ref o);
+                                object o = tttDhspHeader;
+                                DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), tttDhspHeader.GetType(), ref o);
                                 tttDhspHeader = (MHAL_DHSP_SER_HUBSTATS_STATUS)o;
 
                                 AGMsg.MHAL_msg.bulk.MHAL_hdr = tttDhspHeader.msg.MHAL_hdr;
@@ -399,8 +398,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                                 tttDhspHeader.msg = new MHAL_DHSP_BULK_HUB_COMMISSION();
                                 tttDhspHeader.msg.hubCommission = new MHAL_HUB_COMMISSION();
 
-                                object o = (object)tttDhspHeader;
-                                DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), ((object)tttDhspHeader).GetType(), ref o);
+                                object o = tttDhspHeader;
+                                DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), tttDhspHeader.GetType(), ref o);
                                 tttDhspHeader = (MHAL_DHSP_BULK_SER_HUB_COMMISSION)o;
 
                                 AGMsg.MHAL_msg.bulk.MHAL_hdr = tttDhspHeader.msg.MHAL_hdr;
@@ -449,7 +448,6 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         public static eMHAL_MSG_TYPE GetMessageType(byte[] RecvBuf)
         {
             UInt32 msgType;
-            Boolean valid;
 
             try
             {
@@ -458,9 +456,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 msgType |= ((UInt32)(RecvBuf[1])) << 8;
                 msgType |= ((UInt32)(RecvBuf[0]));
 
-                valid = msgType < (UInt32)eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LAST;
-
-                if (valid == false) return eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LAST;
+                if (msgType >= (UInt32)eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LAST) return eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LAST;
                 else return (eMHAL_MSG_TYPE)(msgType);
             }
             catch (Exception e) { LogExceptionMsg(e); goto convMessagingError; }
@@ -477,7 +473,6 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         {
             MHAL_DHSP_EXT_HEADER tttDhspHeader = new MHAL_DHSP_EXT_HEADER();
             UInt32 msgType;
-            Boolean valid;
 
             try
             {
@@ -485,8 +480,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 msgType |= ((UInt32)(RecvBuf[2 + Marshal.SizeOf(tttDhspHeader)])) << 16;
                 msgType |= ((UInt32)(RecvBuf[1 + Marshal.SizeOf(tttDhspHeader)])) << 8;
                 msgType |= ((UInt32)(RecvBuf[Marshal.SizeOf(tttDhspHeader)]));
-                valid = msgType < (UInt32)eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LAST;
-                if (valid == false) return eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LAST;
+                if (msgType >= (UInt32)eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LAST) return eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LAST;
                 else                return (eMHAL_MSG_TYPE)(msgType);
             }
             catch (Exception e) { LogExceptionMsg(e); goto convMessagingError; }
@@ -557,12 +551,9 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         {
             try
             {
-                string strMsg = string.Empty;
-                int iTotalRec = buffer.Length;
+                string strMsg = System.Text.Encoding.UTF8.GetString(buffer);
 
-                strMsg = System.Text.Encoding.UTF8.GetString(buffer, 0, iTotalRec);
-
-                using (StringReader sReader = new StringReader(strMsg.ToString()))
+                using (StringReader sReader = new StringReader(strMsg))
                 {
                     XmlReaderSettings xmlSettings = new XmlReaderSettings();
                     // DTDs are rejected and no external resources are resolved while the reply is
@@ -613,12 +604,9 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         {
             try
             {
-                string strMsg = string.Empty;
-                int iTotalRec = buffer.Length;
+                string strMsg = System.Text.Encoding.UTF8.GetString(buffer);
 
-                strMsg = System.Text.Encoding.UTF8.GetString(buffer, 0, iTotalRec);
-
-                using (StringReader sReader = new StringReader(strMsg.ToString()))
+                using (StringReader sReader = new StringReader(strMsg))
                 {
                     XmlReaderSettings xmlSettings = new XmlReaderSettings();
                     xmlSettings.DtdProcessing = DtdProcessing.Prohibit;

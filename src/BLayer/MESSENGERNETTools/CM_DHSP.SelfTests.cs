@@ -61,7 +61,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             {
                 // The computed size is not used. The call is made only because it throws when the
                 // union's explicit layout or field types cannot be marshalled.
-                int test = Marshal.SizeOf(typeof(MHAL_DHSP_MSGTYPE_UNION));
+                Marshal.SizeOf(typeof(MHAL_DHSP_MSGTYPE_UNION));
                 return true;
             }
             catch (Exception ex)
@@ -75,7 +75,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         {
             try
             {
-                int test = Marshal.SizeOf(typeof(MHAL_DHSP_MSG_UNION));
+                Marshal.SizeOf(typeof(MHAL_DHSP_MSG_UNION));
                 return true;
             }
             catch (Exception ex)
@@ -89,7 +89,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         {
             try
             {
-                int test = Marshal.SizeOf(typeof(MHAL_HUB_COMMISSION));
+                Marshal.SizeOf(typeof(MHAL_HUB_COMMISSION));
                 return true;
             }
             catch (Exception ex)
@@ -116,10 +116,9 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 MHAL_KEYDATA msgKeyData2 = new MHAL_KEYDATA();
                 IntPtr p2 = Marshal.AllocHGlobal(Marshal.SizeOf(msgKeyData2));
                 Marshal.Copy(arrResult, 0, p2, Marshal.SizeOf(msgKeyData2));
-                object x2 = msgKeyData2;
-                // PtrToStructure returns a new boxed instance. The value passed through x2
-                // supplies only its runtime type.
-                msgKeyData2 = (MHAL_KEYDATA)Marshal.PtrToStructure(p2, x2.GetType());
+                // PtrToStructure returns a new boxed instance. The value passed in supplies only
+                // its runtime type.
+                msgKeyData2 = (MHAL_KEYDATA)Marshal.PtrToStructure(p2, msgKeyData2.GetType());
                 Marshal.FreeHGlobal(data);
                 Marshal.FreeHGlobal(p2);
                 return true;
@@ -137,7 +136,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             {
                 // Marshal.SizeOf on an instance uses the instance's type, so the header values set
                 // here do not change the result.
-                int test = Marshal.SizeOf(new MHAL_HEADER
+                Marshal.SizeOf(new MHAL_HEADER
                 {
                     deviceID = 11,
                     deviceType = 77,
@@ -156,7 +155,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         {
             try
             {
-                int test = Marshal.SizeOf(typeof(MHAL_DHSP_BULK_MSG_UNION));
+                Marshal.SizeOf(typeof(MHAL_DHSP_BULK_MSG_UNION));
                 return true;
             }
             catch (Exception ex)
@@ -180,7 +179,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             {
                 // This call returns false only when taking the size throws. The values placed in
                 // the header are not inspected.
-                int testInt = Marshal.SizeOf(dhsp_bulk);
+                Marshal.SizeOf(dhsp_bulk);
                 return true;
             }
             catch (Exception ex)
@@ -198,7 +197,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             msg.MHAL_hdr.expiryTime = 88;
             try
             {
-                int testInt = Marshal.SizeOf(msg);
+                Marshal.SizeOf(msg);
                 // The size is recomputed for each call. All of them match because the struct type
                 // does not change.
                 IntPtr intPtr = Marshal.AllocHGlobal(Marshal.SizeOf(msg));
@@ -576,14 +575,12 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 objMHAL_DHSP_EXT_HEADER.TransRecordQty = 99;
                 objMHAL_DHSP_EXT_HEADER.TransType = 0x1;
                 objMHAL_DHSP_EXT_HEADER.GracePeriod = 0x2;
-                int iAsInt = 0xF423F;
                 objMHAL_DHSP_EXT_HEADER.TransOperationType = eTransOperationType.NO_OPERATION_TYPE;
                 // The name buffer is allocated at 96 bytes, but only the first 92 are filled with
                 // 0x47. The last four stay zero.
                 objMHAL_DHSP_EXT_HEADER.GuestStaffName = new byte[96];
                 for (int i = 0; i < 92; i++)
                     objMHAL_DHSP_EXT_HEADER.GuestStaffName[i] = 0x47;
-                string hexStr = string.Format("{0:x8}", iAsInt);
 
                 // The extended header bytes are kept in their own array. This lets
                 // DeSerializeExtendedHeader read them back after all serialization is finished.
@@ -676,12 +673,12 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 MHAL_DHSP_BULK_AUDITS msg_bulkaudits = new MHAL_DHSP_BULK_AUDITS();
                 // The value is boxed into an object so DeSerialize can replace it through the ref
                 // parameter. It is unboxed back into the struct on the next statement.
-                object abc = msg_bulkaudits;
+                object oAudits = msg_bulkaudits;
                 // The expected type comes from the instance that was serialized, and the length
                 // comes from the buffer itself. The round trip therefore checks only that the
                 // bytes map back onto the same layout.
-                DeSerialize(ref auditsArray, auditsArray.Length, objMHAL_DHSP_BULK_AUDITS.GetType(), ref abc);
-                msg_bulkaudits = (MHAL_DHSP_BULK_AUDITS)abc;
+                DeSerialize(ref auditsArray, auditsArray.Length, objMHAL_DHSP_BULK_AUDITS.GetType(), ref oAudits);
+                msg_bulkaudits = (MHAL_DHSP_BULK_AUDITS)oAudits;
                 sOut += "MHAL_DHSP_BULK_AUDITS DESerialized OK\n";
 
                 sOut += "****** MAIN structures deSerialization OK.\n\n";

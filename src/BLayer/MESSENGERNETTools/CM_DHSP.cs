@@ -42,7 +42,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             LockAuditDescriptor laMessage;
             laMessage = new LockAuditDescriptor();
             laMessage.CredentialId = new byte[LockAuditDescriptor.AUDIT_CREDENTIALID_SIZE];
-            object oAudit = (object)laMessage;
+            object oAudit = laMessage;
             DeSerialize(ref serBytes, Marshal.SizeOf(laMessage), laMessage.GetType(), ref oAudit);
             laMessage = (LockAuditDescriptor)oAudit;
 
@@ -548,7 +548,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 //- extended header as well
 
                 //- get extended header
-                oMsg = (object)AExtHeaderMsg;
+                oMsg = AExtHeaderMsg;
                 // Only the header's own size is copied; a buffer shorter than MHAL_DHSP_EXT_HEADER
                 // cannot be read and is reported as INVALID_MESSAGE_MARSHALING.
                 DeSerialize(ref RecvBuf, Marshal.SizeOf(AExtHeaderMsg), AExtHeaderMsg.GetType(), ref oMsg);
