@@ -18,16 +18,15 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         /// INVALID_MESSAGE_MARSHALING when any conversion or copy throws. Fields already written
         /// before the failure stay changed.
         /// </summary>
-        public eCM_DHSP_ErrorCodes LoadHubStats(HubStatsInfo MyHUBStatsInfo, EVVETIA.GEN.Tools.LogMessages m_LogEventInterface)
+        public eCM_DHSP_ErrorCodes LoadHubStats(HubStatsInfo MyHUBStatsInfo, EVVETIA.GEN.Tools.LogMessages Log)
         {
-            EVVETIA.GEN.Tools.LogMessages Log = m_LogEventInterface;
             try
             {
                 Log.LogMessage("Loading hub stats for hub ID: " + MyHUBStatsInfo.HubID.ToString());
                 // The message type is set first because HubID and the other header properties pick
                 // the bulk or the normal header from it.
                 this.eMessageType = eMHAL_MSG_TYPE.MHAL_MSG_CLASS_INTERNAL_GET_HUB_INFO;
-                EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools.HubStatsStatus MyHubStatsData = new HubStatsStatus();
+                HubStatsStatus MyHubStatsData = new HubStatsStatus();
                 // Each Convert call throws OverflowException when a value is out of range for its
                 // target type. The catch below then reports the failure as a marshaling error.
                 MyHubStatsData.numDevices = Convert.ToUInt16(MyHUBStatsInfo.EffectiveCT);
@@ -70,18 +69,18 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         /// </summary>
         public static byte[] C4SpoofMACAddress(int iHubID, uint ExtID)
         {
-            Hex h, h1;
+            Hex hexExtID, hexHubID;
             // Convert.ToUInt16 throws OverflowException for an ExtID above 65535. Only the low 16
             // bits can ever appear in the address.
-            h = new Hex((Int32)Convert.ToUInt16(ExtID), 2);
+            hexExtID = new Hex((Int32)Convert.ToUInt16(ExtID), 2);
             // A negative hub ID or one above 65535 throws here in the same way.
-            h1 = new Hex((Int32)Convert.ToUInt16(iHubID), 2);
-            byte[] mac = h.ToBytes();
-            byte[] thubID = h1.ToBytes();
+            hexHubID = new Hex((Int32)Convert.ToUInt16(iHubID), 2);
+            byte[] extIDBytes = hexExtID.ToBytes();
+            byte[] hubIDBytes = hexHubID.ToBytes();
             // The address is six bytes: two fixed bytes, then two bytes of hub ID, then two bytes
             // of external ID. For example, a hub ID of 0x0102 and an external ID of 0x0304 give 0F
             // 0F 01 02 03 04, assuming Hex.ToBytes returns the two bytes high byte first.
-            byte[] MAC = { 0x0F, 0x0F, thubID[0], thubID[1], mac[0], mac[1] };
+            byte[] MAC = { 0x0F, 0x0F, hubIDBytes[0], hubIDBytes[1], extIDBytes[0], extIDBytes[1] };
             return MAC;
 
 
@@ -90,12 +89,10 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         {
             get
             {
-                string m1 = string.Empty;
-
                 // ExternalDeviceID reads a different field depending on the message type. Set
                 // eMessageType before reading this payload.
                 int exID = (int)this.ExternalDeviceID;
-                string dataString = "Messenger";
+                string command = "Messenger";
 
                 ParameterCollection dataCommandParams = new ParameterCollection();
                 // The binary payload is sent as Base64 so it can sit inside the XML text.
@@ -103,26 +100,26 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 // this getter is read.
                 string msg = Convert.ToBase64String(this.BinPayload);
                 dataCommandParams.Add("DHSP", msg);
-                string data = DeviceCommand.ToXml(dataString, dataCommandParams);
+                string data = DeviceCommand.ToXml(command, dataCommandParams);
 
                 ParameterCollection parameters = new ParameterCollection();
-                parameters.Add("iddevice", (object)exID);
+                parameters.Add("iddevice", exID);
                 parameters.Add("data", data);
 
                 // The XML is built in two layers. The DHSP data command is nested as a string
                 // parameter inside a SendToDevice call addressed to the external device ID.
-                m1 = C4SoapMessage.ToXml("SendToDevice", parameters, false);
+                string soapXml = C4SoapMessage.ToXml("SendToDevice", parameters, false);
 
 
                 // The buffer gets one extra byte beyond the UTF-8 length so the XML can be sent
-                // with a trailing zero terminator. GetByteCount is used instead of m1.Length
+                // with a trailing zero terminator. GetByteCount is used instead of soapXml.Length
                 // because non-ASCII characters take more than one byte each.
-                byte[] msg1 = new byte[System.Text.Encoding.UTF8.GetByteCount(m1) + 1];
-                System.Text.Encoding.UTF8.GetBytes(m1, 0, m1.Length, msg1, 0);
+                byte[] xmlBytes = new byte[System.Text.Encoding.UTF8.GetByteCount(soapXml) + 1];
+                System.Text.Encoding.UTF8.GetBytes(soapXml, 0, soapXml.Length, xmlBytes, 0);
                 // The last slot is set to zero explicitly. The byte before it holds the final
-                // encoded character of m1.
-                msg1[msg1.Length - 1] = 0;
-                return msg1;
+                // encoded character of soapXml.
+                xmlBytes[xmlBytes.Length - 1] = 0;
+                return xmlBytes;
             }
         }
         public string XmlPayload
@@ -164,7 +161,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         {
             // The buffer is sized from the marshaled size of the header struct, so the serialized
             // header always fills it exactly.
-            this.EXTHeaderPayload = new byte[Marshal.SizeOf((object)DHSPMsgExtendedHdr)];
+            this.EXTHeaderPayload = new byte[Marshal.SizeOf(DHSPMsgExtendedHdr)];
             eCM_DHSP_ErrorCodes enumErrorCode = this.SerializeExtendedHeader(ref DHSPMsgExtendedHdr, ref EXTHeaderPayload);
             if (enumErrorCode == eCM_DHSP_ErrorCodes.DHSP_VALID)
             {
@@ -204,7 +201,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             set
             {
                 EXTPayload = value;
-                int headerLength = Marshal.SizeOf((object)DHSPMsgExtendedHdr);
+                int headerLength = Marshal.SizeOf(DHSPMsgExtendedHdr);
                 // When the buffer is no longer than the header, Payload is left unchanged. It is
                 // not cleared.
                 if (EXTPayload.Length > headerLength)
@@ -250,7 +247,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 // struct. A decode error is returned before that serialization's code.
                 enumErrorCode = this.DeSerialize();
             }
-            this.EXTHeaderPayload = new byte[Marshal.SizeOf((object)DHSPMsgExtendedHdr)];
+            this.EXTHeaderPayload = new byte[Marshal.SizeOf(DHSPMsgExtendedHdr)];
             eCM_DHSP_ErrorCodes enumSerializeCode = this.SerializeExtendedHeader(ref DHSPMsgExtendedHdr, ref EXTHeaderPayload);
             if (enumErrorCode != eCM_DHSP_ErrorCodes.DHSP_VALID)
             {
@@ -591,12 +588,12 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 if (IsBulkMsg(DHSPMsg.MHAL_msgType))
                 {
                     DHSPMsg.MHAL_msg.bulk.MHAL_hdr.priority = value;
-                    DHSPMsg.MHAL_msg.bulk.MHAL_hdr.unused1 = Convert.ToByte(0x99);
+                    DHSPMsg.MHAL_msg.bulk.MHAL_hdr.unused1 = 0x99;
                 }
                 else
                 {
                     DHSPMsg.MHAL_msg.msg.MHAL_hdr.priority = value;
-                    DHSPMsg.MHAL_msg.msg.MHAL_hdr.unused1 = Convert.ToByte(0x99);
+                    DHSPMsg.MHAL_msg.msg.MHAL_hdr.unused1 = 0x99;
                 }
             }
         }
@@ -607,10 +604,10 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
             // and versions.
             DHSPMsg.MHAL_msg.bulk.MHAL_msg.devStatus = new MHAL_DEVICE_STATUS();
             DHSPMsg.MHAL_msg.bulk.MHAL_msg.devStatus.deviceInfo = new MHAL_DEVICE_INFO[32];
-            DHSPMsg.MHAL_msg.bulk.MHAL_msg.devStatus.hubDate = (uint)0;
-            DHSPMsg.MHAL_msg.bulk.MHAL_msg.devStatus.majorVer = (byte)0;
-            DHSPMsg.MHAL_msg.bulk.MHAL_msg.devStatus.minorVer = (byte)0;
-            DHSPMsg.MHAL_msg.bulk.MHAL_msg.devStatus.numDevices = (byte)0;
+            DHSPMsg.MHAL_msg.bulk.MHAL_msg.devStatus.hubDate = 0;
+            DHSPMsg.MHAL_msg.bulk.MHAL_msg.devStatus.majorVer = 0;
+            DHSPMsg.MHAL_msg.bulk.MHAL_msg.devStatus.minorVer = 0;
+            DHSPMsg.MHAL_msg.bulk.MHAL_msg.devStatus.numDevices = 0;
         }
 
         public void SetDeviceStatus(ref DeviceStatus objDeviceStatus)
@@ -630,13 +627,10 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 // filled.
                 for (int i = 0; i < 32; i++)
                 {
-                    DeviceInfo objDeviceInfo = new DeviceInfo();
-                    MHAL_DEVICE_INFO objMHALDeviceInfo = new MHAL_DEVICE_INFO();
-                    // MHAL_DEVICE_INFO is written back by index after it is filled. That
-                    // write-back is needed if it is a value type, because the local variable would
-                    // hold a copy.
-                    objMHALDeviceInfo = DHSPMsg.MHAL_msg.bulk.MHAL_msg.devStatus.deviceInfo[i];
-                    objDeviceInfo = objDeviceStatus.arDeviceInfo[i];
+                    // MHAL_DEVICE_INFO is a struct, so the local holds a copy that is written back
+                    // by index after it is filled.
+                    MHAL_DEVICE_INFO objMHALDeviceInfo = DHSPMsg.MHAL_msg.bulk.MHAL_msg.devStatus.deviceInfo[i];
+                    DeviceInfo objDeviceInfo = objDeviceStatus.arDeviceInfo[i];
 
                     objMHALDeviceInfo.deviceID = objDeviceInfo.deviceID;
                     objMHALDeviceInfo.deviceType = objDeviceInfo.deviceType;
