@@ -16,7 +16,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 	{
 		/*************************************************************************************************
 
-		Memebers location:
+		Members location:
 
 		*************************************************************************************************/
 
@@ -60,9 +60,9 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 		#region GetDetailFromKeyMsg
 		public bool GetSetKEYRef(byte[] byteArray, ref string sRefKEY)
 		{
-			byte bKeyLevel = (byte)0;
-			byte bKeyType = (byte)0;
-			byte bKeyID = (byte)0;
+			byte bKeyLevel = 0;
+			byte bKeyType = 0;
+			byte bKeyID = 0;
 			UInt16 usKeyIndex = 0;
 			UInt16 usKeySequence = 0;
 			UInt16 usPropertyID = 0;
@@ -91,8 +91,8 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 		/// </summary>
 		public bool GetKEYRefQualifier(byte[] byteArray, ref byte bKeyLevel, ref UInt16 usKeyIndex, ref UInt16 usPropertyID)
 		{
-			byte bKeyType = (byte)0;
-			byte bKeyID = (byte)0;
+			byte bKeyType = 0;
+			byte bKeyID = 0;
 			UInt16 usKeySequence = 0;
 			DateTime dtNewKeyTime = new DateTime();
 			bool bRet;
@@ -118,10 +118,6 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 		/// </summary>
 		public static bool GetDetailKeyInfofromKeyBuffer(byte[] byteArray, ref byte bKeyLevel, ref byte bKeyID, ref byte bKeyType, ref UInt16 usKeyIndex, ref UInt16 usKeySequence, ref DateTime dtNewKeyTime, ref UInt16 usPropertyID)
 		{
-			bool bRet = false;
-
-			NorravioCryptoServices norravioCrypto = null;
-
 			byte bAux = 0;
 			byte bAux2 = 0;
 			try
@@ -129,7 +125,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 				if (byteArray == null || byteArray.Length != 17)
 					return false;
 
-				norravioCrypto = new NorravioCryptoServices();
+				NorravioCryptoServices norravioCrypto = new NorravioCryptoServices();
 
 				string sAux = string.Empty;
 				// Each byte becomes one char, because DecryptCard takes a string and not a byte
@@ -142,8 +138,6 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 				byte[] byteAux = norravioCrypto.DecryptCard(sAux);
 
 				//get key level
-				bAux = 0;
-				bAux2 = 0;
 				bKeyLevel = 0;
 
 				bAux = byteAux[0];
@@ -159,7 +153,6 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 				bKeyLevel |= bAux;
 				
 				//get key type
-				bAux = 0;
 				bAux = byteAux[0];
 				// The key type is the low three bits of byte 0, so it ranges from 0 to 7.
 				bAux &= 0x07; 
@@ -174,7 +167,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 				//get key sequence
 				usKeySequence = ExtractUShort(byteAux, 5);
 
-				//get ptoperty ID
+				//get property ID
 				usPropertyID = ExtractUShort(byteAux, 14);
 
 				//get date&time
@@ -185,7 +178,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 			catch
 			{
 			}
-			return bRet;
+			return false;
 		}
 
 		/// <summary>
@@ -221,7 +214,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 		/// </summary>
 		public static UInt16	ExtractUShort(byte[] DataDecrypted, int startIdx = 0)
 		{
-			UInt16 usKeyIndex = 0;
+			UInt16 usValue = 0;
 			byte bAux = 0;
 			byte bAux2 = 0;
 
@@ -236,10 +229,10 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 
 			usRet2 = Convert.ToUInt16(bAux2);
 
-			usKeyIndex = usRet;
-			usKeyIndex += usRet2;
+			usValue = usRet;
+			usValue += usRet2;
 
-			return usKeyIndex;
+			return usValue;
 		}
 		public static DateTime ExtractEpochTime(UInt32 epoch)
 		{
@@ -263,76 +256,60 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 			byte bAux = 0;
 			byte bAux2 = 0;
 
-			UInt16 UShortRA = 0;
-			UInt16 UShortRB = 0;
-			UInt16 UShortRC = 0;
-			UInt16 UShortRD = 0;
-			DateTime dtRet = new DateTime();
+			UInt16 usYearLow = 0;
+			UInt16 usYearHigh = 0;
+			UInt16 usMonth = 0;
+			UInt16 usDay = 0;
 
 			bAux = DataDecrypted[startIdx];			
 			bAux2 = DataDecrypted[startIdx + 3];
 
 			bAux &= 0xF0; // 1111 0000
-			UShortRA = Convert.ToUInt16(bAux);
-			UShortRA >>= 4;
+			usYearLow = Convert.ToUInt16(bAux);
+			usYearLow >>= 4;
 
 			bAux2 &= 0x70; // 0111 0000
-			UShortRB = Convert.ToUInt16(bAux2);
+			usYearHigh = Convert.ToUInt16(bAux2);
 
-			UInt16 UShortRAB = Convert.ToUInt16(0);
-			UShortRAB = UShortRB;
-			UShortRAB |= UShortRA;
+			UInt16 usYear = usYearHigh;
+			usYear |= usYearLow;
 			// Stored years count from 1980, so a packed year of 5 gives 1985.
-			UShortRAB += 1980; //Get the proper year 
+			usYear += 1980; //Get the proper year 
 			
 
 			//Get byte 1
-			bAux = 0;
 			bAux = DataDecrypted[startIdx];
 			bAux &= 0x0F; // 0000 1111
-			UShortRC = Convert.ToUInt16(bAux);
+			usMonth = Convert.ToUInt16(bAux);
 
 			//Get bytes 2-3
-			bAux = 0;
-			bAux2 = 0;
-
 			bAux = DataDecrypted[startIdx + 1];			
-			bAux2 = DataDecrypted[startIdx + 2];
 
 			bAux &= 0xF8; // 1111 1000;
 			bAux >>= 3;
 
-			UShortRD = Convert.ToUInt16(bAux);
-
-			bAux = 0;
-			bAux2 = 0;
+			usDay = Convert.ToUInt16(bAux);
 
 			bAux = DataDecrypted[startIdx + 1];
 			bAux2 = DataDecrypted[startIdx + 2];
 
 			bAux &= 0x07; // 0000 0111;
-			UShortRA = Convert.ToUInt16(bAux);
 			bAux <<= 2;
 			bAux2 &= 0xC0; // 1100 0000;
 			bAux2 >>= 6;
 
-			UInt16 UShortRCD = Convert.ToUInt16(0);
-			UShortRCD = Convert.ToUInt16(bAux2 | bAux);
+			UInt16 usHour = Convert.ToUInt16(bAux2 | bAux);
 			
 			
 			//Get bytes 3-4
-			bAux = 0;
-			bAux2 = 0;
-
 			bAux2 = DataDecrypted[startIdx+2];
 			bAux2 &= 0x3F; //0011 1111;
 
-			UInt16 UShortRE = Convert.ToUInt16(bAux2);
+			UInt16 usMinute = Convert.ToUInt16(bAux2);
 			
 			// DateTime throws on an out-of-range month, day, hour or minute, for example a month
 			// nibble of 0 or 13. Callers catch this and report failure.
-			dtRet = new System.DateTime(UShortRAB,UShortRC,UShortRD,UShortRCD,UShortRE,0);
-			return dtRet;
+			return new System.DateTime(usYear, usMonth, usDay, usHour, usMinute, 0);
 		}
 
 		/// <summary>
@@ -342,10 +319,9 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 		public int GetKeyLevelFromKeyUpdate(CM_DHSP aMsg)
 		{
 			int nKeyLevel = 0;
-			NorravioCryptoServices norravioCrypto = null;
 			try
 			{
-				norravioCrypto = new NorravioCryptoServices();
+				NorravioCryptoServices norravioCrypto = new NorravioCryptoServices();
 
 				string sAux = string.Empty;
 				foreach (byte b in aMsg.KeyData)
@@ -359,7 +335,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 				byte bLow = (byte)(byteAux[0] >> 4);
 				byte bHigh = (byte)((byteAux[14] & 0x80) >> 3);
 
-				nKeyLevel = Convert.ToInt32(bHigh | bLow) + 1;
+				nKeyLevel = (bHigh | bLow) + 1;
 			}
 			catch
 			{
