@@ -39,8 +39,7 @@ namespace MessengerPMSWS
 				// the second account cannot be resolved.
 				mutexLog.SetAccessControl(sa);
 
-				string strA = "NETWORK SERVICE";
-				acl			= new System.Security.AccessControl.MutexAccessRule(strA, 
+				acl			= new System.Security.AccessControl.MutexAccessRule("NETWORK SERVICE", 
 																			System.Security.AccessControl.MutexRights.FullControl, 
 																			System.Security.AccessControl.AccessControlType.Allow);
 				

@@ -56,9 +56,9 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 return;
             // This copy only tests whether any name character is left. Parsing still works on the
             // trimmed original.
-            string g = fullName.Replace(",", "");
-            g = g.Replace(" ", "");
-            if (g.Length == 0)
+            string nameCharacters = fullName.Replace(",", "");
+            nameCharacters = nameCharacters.Replace(" ", "");
+            if (nameCharacters.Length == 0)
             {
                 //no name at all
             }

@@ -650,21 +650,20 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         /// index 2 is skipped, so any separator works. For example "14:35" gives DefaultDT's date
         /// at 14:35:00.
         /// </summary>
-        public DateTime GetTime (string sMicrosDate )
+        public DateTime GetTime (string sMicrosTime )
         {
             try
             {
                 // A null input throws here and is caught below, so null, wrong-length and
                 // out-of-range text all come back as DateTime.MinValue, which callers must check
                 // for.
-                if ( sMicrosDate.Length != 5 )
+                if ( sMicrosTime.Length != 5 )
                     return DateTime.MinValue ;
                 // The date part is taken from DefaultDT at call time, so changing that static
                 // shifts every time returned from here.
-                DateTime DT = new DateTime (DefaultDT.Year , DefaultDT.Month , DefaultDT.Day ,
-                                                    Convert.ToInt32 ( sMicrosDate.Substring(0,2)) ,
-                                                    Convert.ToInt32 ( sMicrosDate.Substring(3,2)), 0) ;
-                return DT ;
+                return new DateTime (DefaultDT.Year , DefaultDT.Month , DefaultDT.Day ,
+                                                    Convert.ToInt32 ( sMicrosTime.Substring(0,2)) ,
+                                                    Convert.ToInt32 ( sMicrosTime.Substring(3,2)), 0) ;
             }
             catch ( Exception )
             {
@@ -678,36 +677,34 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         /// Turns a six-character "YYMMDD" text into a date, picking the century from the two-digit
         /// year. For example "240315" gives 15 March 2024 when the current year is 2024.
         /// </summary>
-        public DateTime GetDate (string sMicrosTime )
+        public DateTime GetDate (string sMicrosDate )
         {
             try
             {
                 // Null input throws and is caught below; wrong-length input returns
                 // DateTime.MinValue directly.
-                if ( sMicrosTime.Length != 6 )
+                if ( sMicrosDate.Length != 6 )
                     return DateTime.MinValue ;
 
-                // This holds the two-digit year, not a month or day, until the century is added.
-                int iMonthDay = Convert.ToInt32 (  sMicrosTime.Substring(0,2) ) ;
+                int iYear = Convert.ToInt32 (  sMicrosDate.Substring(0,2) ) ;
                 // Years above the current year modulo 99 are placed in the 1900s and the rest in
                 // the 2000s. With the current year 2024, 2024 % 99 is 44, so "45" becomes 1945 and
                 // "44" becomes 2044; the cut-off follows modulo 99 rather than the last two digits
                 // of the year.
-                if ( iMonthDay > ( DateTime.Now.Year % 99 ) )
+                if ( iYear > ( DateTime.Now.Year % 99 ) )
                 {
-                    iMonthDay += 1900 ;
+                    iYear += 1900 ;
                 }
                 else
                 {
-                    iMonthDay += 2000 ;
+                    iYear += 2000 ;
                 }
                 
                 // An invalid month or day, such as month 13 or 30 February, makes the constructor
                 // throw, and the result is DateTime.MinValue.
-                DateTime DT = new DateTime ( iMonthDay ,  
-                                                    Convert.ToInt32 ( sMicrosTime.Substring(2,2)) ,
-                                                    Convert.ToInt32 ( sMicrosTime.Substring(4,2))) ;                                        
-                return DT ;
+                return new DateTime ( iYear ,  
+                                                    Convert.ToInt32 ( sMicrosDate.Substring(2,2)) ,
+                                                    Convert.ToInt32 ( sMicrosDate.Substring(4,2))) ;
             }
             catch ( Exception )
             {
