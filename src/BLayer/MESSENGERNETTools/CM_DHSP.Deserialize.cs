@@ -124,20 +124,20 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                             // Firmware uses its own wire layout. The whole buffer is decoded into
                             // it, and then the header, update data, type and signature are moved
                             // into the common structure.
-                            MHAL_DHSP_SER_FIRMWARE tttDhspHeader = new MHAL_DHSP_SER_FIRMWARE();
-                            tttDhspHeader.msg.MHAL_hdr = new MHAL_HEADER();
-                            tttDhspHeader.msg = new MHAL_DHSP_FIRMWARE();
-                            tttDhspHeader.msg.fwupdate = new MHAL_FWUPDATE();
+                            MHAL_DHSP_SER_FIRMWARE serMsg = new MHAL_DHSP_SER_FIRMWARE();
+                            serMsg.msg.MHAL_hdr = new MHAL_HEADER();
+                            serMsg.msg = new MHAL_DHSP_FIRMWARE();
+                            serMsg.msg.fwupdate = new MHAL_FWUPDATE();
                             {
-                                object o1 = tttDhspHeader;
-                                DeSerialize(ref RecvBuf, RecvBuf.Length, tttDhspHeader.GetType(), ref o1);
-                                tttDhspHeader = (MHAL_DHSP_SER_FIRMWARE)o1;
+                                object o1 = serMsg;
+                                DeSerialize(ref RecvBuf, RecvBuf.Length, serMsg.GetType(), ref o1);
+                                serMsg = (MHAL_DHSP_SER_FIRMWARE)o1;
                             }
 
-                            dhspHeader.msg.MHAL_hdr = tttDhspHeader.msg.MHAL_hdr;
-                            dhspHeader.msg.MHAL_msg.fwupdate = tttDhspHeader.msg.fwupdate;
-                            dhspHeader.MHAL_msgType = tttDhspHeader.MHAL_msgType;
-                            dhspHeader.MHAL_signature = tttDhspHeader.MHAL_signature;
+                            dhspHeader.msg.MHAL_hdr = serMsg.msg.MHAL_hdr;
+                            dhspHeader.msg.MHAL_msg.fwupdate = serMsg.msg.fwupdate;
+                            dhspHeader.MHAL_msgType = serMsg.MHAL_msgType;
+                            dhspHeader.MHAL_signature = serMsg.MHAL_signature;
 
                             break;
 
@@ -234,24 +234,24 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                             {
                                 // The audit layout carries 18 records of 22 bytes each. Every
                                 // record array is allocated before the decode fills them.
-                                MHAL_DHSP_BULK_SER_AUDITS tttDhspHeader = new MHAL_DHSP_BULK_SER_AUDITS();
-                                tttDhspHeader.msg.MHAL_hdr = new MHAL_HEADER();
-                                tttDhspHeader.msg = new MHAL_DHSP_BULK_AUDITS();
-                                tttDhspHeader.msg.auditData = new MHAL_AUDITDATA();
-                                tttDhspHeader.msg.auditData.records = new MHAL_AUDITREC[18];
+                                MHAL_DHSP_BULK_SER_AUDITS serMsg = new MHAL_DHSP_BULK_SER_AUDITS();
+                                serMsg.msg.MHAL_hdr = new MHAL_HEADER();
+                                serMsg.msg = new MHAL_DHSP_BULK_AUDITS();
+                                serMsg.msg.auditData = new MHAL_AUDITDATA();
+                                serMsg.msg.auditData.records = new MHAL_AUDITREC[18];
                                 for (int i = 0; i < 18; i++)
-                                    tttDhspHeader.msg.auditData.records[i].rec = new byte[22];
+                                    serMsg.msg.auditData.records[i].rec = new byte[22];
 
                                 {
-                                    object o = tttDhspHeader;
-                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), tttDhspHeader.GetType(), ref o);
-                                    tttDhspHeader = (MHAL_DHSP_BULK_SER_AUDITS)o;
+                                    object o = serMsg;
+                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(serMsg), serMsg.GetType(), ref o);
+                                    serMsg = (MHAL_DHSP_BULK_SER_AUDITS)o;
                                 }
 
-                                AGMsg.MHAL_msg.bulk.MHAL_hdr = tttDhspHeader.msg.MHAL_hdr;
-                                AGMsg.MHAL_msg.bulk.MHAL_msg.auditData = tttDhspHeader.msg.auditData;
-                                AGMsg.MHAL_msgType = tttDhspHeader.MHAL_msgType;
-                                AGMsg.MHAL_signature = tttDhspHeader.MHAL_signature;
+                                AGMsg.MHAL_msg.bulk.MHAL_hdr = serMsg.msg.MHAL_hdr;
+                                AGMsg.MHAL_msg.bulk.MHAL_msg.auditData = serMsg.msg.auditData;
+                                AGMsg.MHAL_msgType = serMsg.MHAL_msgType;
+                                AGMsg.MHAL_signature = serMsg.MHAL_signature;
                             }
                             break;
 
@@ -261,67 +261,67 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                                 // buffer into a type-specific layout, then copies the header, the
                                 // payload, the type and the signature into AGMsg. A buffer shorter
                                 // than that layout cannot be read: INVALID_MESSAGE_MARSHALING.
-                                MHAL_DHSP_BULK_SER_DEVICES tttDhspHeader = new MHAL_DHSP_BULK_SER_DEVICES();
-                                tttDhspHeader.msg.MHAL_hdr = new MHAL_HEADER();
-                                tttDhspHeader.msg = new MHAL_DHSP_BULK_DEVICES();
-                                tttDhspHeader.msg.devStatus = new MHAL_DEVICE_STATUS();
-                                tttDhspHeader.msg.devStatus.deviceInfo = new MHAL_DEVICE_INFO[32];
+                                MHAL_DHSP_BULK_SER_DEVICES serMsg = new MHAL_DHSP_BULK_SER_DEVICES();
+                                serMsg.msg.MHAL_hdr = new MHAL_HEADER();
+                                serMsg.msg = new MHAL_DHSP_BULK_DEVICES();
+                                serMsg.msg.devStatus = new MHAL_DEVICE_STATUS();
+                                serMsg.msg.devStatus.deviceInfo = new MHAL_DEVICE_INFO[32];
                                 {
-                                    object o = tttDhspHeader;
-                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), tttDhspHeader.GetType(), ref o);
-                                    tttDhspHeader = (MHAL_DHSP_BULK_SER_DEVICES)o;
+                                    object o = serMsg;
+                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(serMsg), serMsg.GetType(), ref o);
+                                    serMsg = (MHAL_DHSP_BULK_SER_DEVICES)o;
                                 }
 
-                                AGMsg.MHAL_msg.bulk.MHAL_hdr = tttDhspHeader.msg.MHAL_hdr;
-                                AGMsg.MHAL_msg.bulk.MHAL_msg.devStatus = tttDhspHeader.msg.devStatus;
-                                AGMsg.MHAL_msgType = tttDhspHeader.MHAL_msgType;
-                                AGMsg.MHAL_signature = tttDhspHeader.MHAL_signature;
+                                AGMsg.MHAL_msg.bulk.MHAL_hdr = serMsg.msg.MHAL_hdr;
+                                AGMsg.MHAL_msg.bulk.MHAL_msg.devStatus = serMsg.msg.devStatus;
+                                AGMsg.MHAL_msgType = serMsg.MHAL_msgType;
+                                AGMsg.MHAL_signature = serMsg.MHAL_signature;
 
                                 break;
                             }
 
                         case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_FIRMWARE_XSTATUS: //xfirmware status
                             {
-                                MHAL_DHSP_SER_FIRMWARE_XSTATUS tttDhspHeader = new MHAL_DHSP_SER_FIRMWARE_XSTATUS();
-                                tttDhspHeader.msg.MHAL_hdr = new MHAL_HEADER();
-                                tttDhspHeader.msg = new MHAL_DHSP_BULK_FIRMWARE_XSTATUS();
-                                tttDhspHeader.msg.firmwareXStatus = new MHAL_FIRMWARE_XSTATUS();
-                                tttDhspHeader.msg.firmwareXStatus.data = new MHAL_LOCK_XVERSION[10];
+                                MHAL_DHSP_SER_FIRMWARE_XSTATUS serMsg = new MHAL_DHSP_SER_FIRMWARE_XSTATUS();
+                                serMsg.msg.MHAL_hdr = new MHAL_HEADER();
+                                serMsg.msg = new MHAL_DHSP_BULK_FIRMWARE_XSTATUS();
+                                serMsg.msg.firmwareXStatus = new MHAL_FIRMWARE_XSTATUS();
+                                serMsg.msg.firmwareXStatus.data = new MHAL_LOCK_XVERSION[10];
                                 {
-                                    object o = tttDhspHeader;
-                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), tttDhspHeader.GetType(), ref o);
-                                    tttDhspHeader = (MHAL_DHSP_SER_FIRMWARE_XSTATUS)o;
+                                    object o = serMsg;
+                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(serMsg), serMsg.GetType(), ref o);
+                                    serMsg = (MHAL_DHSP_SER_FIRMWARE_XSTATUS)o;
                                 }
 
-                                AGMsg.MHAL_msg.bulk.MHAL_hdr = tttDhspHeader.msg.MHAL_hdr;
-                                AGMsg.MHAL_msg.bulk.MHAL_msg.firmwareXStatus = tttDhspHeader.msg.firmwareXStatus;
-                                AGMsg.MHAL_msgType = tttDhspHeader.MHAL_msgType;
-                                AGMsg.MHAL_signature = tttDhspHeader.MHAL_signature;
+                                AGMsg.MHAL_msg.bulk.MHAL_hdr = serMsg.msg.MHAL_hdr;
+                                AGMsg.MHAL_msg.bulk.MHAL_msg.firmwareXStatus = serMsg.msg.firmwareXStatus;
+                                AGMsg.MHAL_msgType = serMsg.MHAL_msgType;
+                                AGMsg.MHAL_signature = serMsg.MHAL_signature;
 
                                 break;
                             }
 
                         case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_META_ATTRIBUTS:
                             {
-                                MHAL_DHSP_SER_METADATA_ATTRIBUTS tttDhspHeader2 = new MHAL_DHSP_SER_METADATA_ATTRIBUTS();
-                                tttDhspHeader2.msg.MHAL_hdr = new MHAL_HEADER();
-                                tttDhspHeader2.msg = new MHAL_DHSP_BULK_METADATA_ATTRIBUTS();
+                                MHAL_DHSP_SER_METADATA_ATTRIBUTS serMsg = new MHAL_DHSP_SER_METADATA_ATTRIBUTS();
+                                serMsg.msg.MHAL_hdr = new MHAL_HEADER();
+                                serMsg.msg = new MHAL_DHSP_BULK_METADATA_ATTRIBUTS();
 
                                 int iUSERDATA_LENGTH = XDHSP.M_XDHSP_HEADER_SIZE + XDHSP.M_XDHSP_HEADER_SIZE_EXTENDED;
                                 int iOffSet = 36;
-                                object o = tttDhspHeader2;
+                                object o = serMsg;
                                 // Only the first 36 bytes (iOffSet doubles as the length) are read
                                 // into the metadata header structure. The bytes after them are
                                 // handed to M_XDHSP below instead.
-                                DeSerialize(ref RecvBuf, iOffSet, tttDhspHeader2.GetType(), ref o);
-                                tttDhspHeader2 = (MHAL_DHSP_SER_METADATA_ATTRIBUTS)o;
-                                AGMsg.MHAL_msg.bulk.MHAL_hdr = tttDhspHeader2.msg.MHAL_hdr;
-                                AGMsg.MHAL_msgType = tttDhspHeader2.MHAL_msgType;
-                                AGMsg.MHAL_signature = tttDhspHeader2.MHAL_signature;
+                                DeSerialize(ref RecvBuf, iOffSet, serMsg.GetType(), ref o);
+                                serMsg = (MHAL_DHSP_SER_METADATA_ATTRIBUTS)o;
+                                AGMsg.MHAL_msg.bulk.MHAL_hdr = serMsg.msg.MHAL_hdr;
+                                AGMsg.MHAL_msgType = serMsg.MHAL_msgType;
+                                AGMsg.MHAL_signature = serMsg.MHAL_signature;
 
-                                Byte[] newBuffer1 = new Byte[XDHSP.M_XDHSP_HEADER_SIZE + 412];
+                                Byte[] xdhspBuffer = new Byte[XDHSP.M_XDHSP_HEADER_SIZE + 412];
                                 int x = 0;
-                                // newBuffer1 is built in two runs sharing the index x. With header
+                                // xdhspBuffer is built in two runs sharing the index x. With header
                                 // size H and extended size E, bytes 36..36+H-1 go to positions
                                 // 0..H-1. Copying then resumes at byte 36+H+E, so the extended
                                 // part is skipped, and the up to 412 user data bytes fill
@@ -329,20 +329,20 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                                 // leaves the rest zero.
                                 for (int i = iOffSet; (x < XDHSP.M_XDHSP_HEADER_SIZE) && (i < RecvBuf.Length); x++)
                                 {
-                                    newBuffer1[x] = RecvBuf[i];
+                                    xdhspBuffer[x] = RecvBuf[i];
                                     i++;
                                 }
-                                for (int i = (iUSERDATA_LENGTH + iOffSet); (x < newBuffer1.Length) && (i < RecvBuf.Length); x++)
+                                for (int i = (iUSERDATA_LENGTH + iOffSet); (x < xdhspBuffer.Length) && (i < RecvBuf.Length); x++)
                                 {
-                                    newBuffer1[x] = RecvBuf[i];
+                                    xdhspBuffer[x] = RecvBuf[i];
                                     i++;
                                 }
                                 // Each metadata message replaces M_XDHSP_Obj, so MetaDataMessage
                                 // returns the latest one. TransactionID changes only when that
                                 // inner decode succeeds; otherwise it keeps its previous value.
                                 M_XDHSP_Obj = new M_XDHSP();
-                                Boolean test = ((M_DHSP)M_XDHSP_Obj).DeSerialize(newBuffer1, false, eWirelessTechnology.MESSENGERNET);
-                                if (test)
+                                Boolean decoded = ((M_DHSP)M_XDHSP_Obj).DeSerialize(xdhspBuffer, false, eWirelessTechnology.MESSENGERNET);
+                                if (decoded)
                                 {
                                     XDHSP xdhsp = M_XDHSP_Obj.GetMessage();
                                     TransactionID = ((DHSP)xdhsp).TransactionID;
@@ -353,59 +353,59 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 
                         case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_FIRMWARE_STATUS:
                             {
-                                MHAL_DHSP_SER_FIRMWARE_STATUS tttDhspHeader = new MHAL_DHSP_SER_FIRMWARE_STATUS();
-                                tttDhspHeader.msg.MHAL_hdr = new MHAL_HEADER();
-                                tttDhspHeader.msg = new MHAL_DHSP_BULK_FIRMWARE_STATUS();
-                                tttDhspHeader.msg.firmwareStatus = new MHAL_FIRMWARE_STATUS();
-                                tttDhspHeader.msg.firmwareStatus.data = new MHAL_LOCK_VERSION[32];
+                                MHAL_DHSP_SER_FIRMWARE_STATUS serMsg = new MHAL_DHSP_SER_FIRMWARE_STATUS();
+                                serMsg.msg.MHAL_hdr = new MHAL_HEADER();
+                                serMsg.msg = new MHAL_DHSP_BULK_FIRMWARE_STATUS();
+                                serMsg.msg.firmwareStatus = new MHAL_FIRMWARE_STATUS();
+                                serMsg.msg.firmwareStatus.data = new MHAL_LOCK_VERSION[32];
                                 {
-                                    object o = tttDhspHeader;
-                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), tttDhspHeader.GetType(), ref o);
-                                    tttDhspHeader = (MHAL_DHSP_SER_FIRMWARE_STATUS)o;
+                                    object o = serMsg;
+                                    DeSerialize(ref RecvBuf, Marshal.SizeOf(serMsg), serMsg.GetType(), ref o);
+                                    serMsg = (MHAL_DHSP_SER_FIRMWARE_STATUS)o;
                                 }
 
-                                AGMsg.MHAL_msg.bulk.MHAL_hdr = tttDhspHeader.msg.MHAL_hdr;
-                                AGMsg.MHAL_msg.bulk.MHAL_msg.firmwareStatus = tttDhspHeader.msg.firmwareStatus;
-                                AGMsg.MHAL_msgType = tttDhspHeader.MHAL_msgType;
-                                AGMsg.MHAL_signature = tttDhspHeader.MHAL_signature;
+                                AGMsg.MHAL_msg.bulk.MHAL_hdr = serMsg.msg.MHAL_hdr;
+                                AGMsg.MHAL_msg.bulk.MHAL_msg.firmwareStatus = serMsg.msg.firmwareStatus;
+                                AGMsg.MHAL_msgType = serMsg.MHAL_msgType;
+                                AGMsg.MHAL_signature = serMsg.MHAL_signature;
                                 break;
                             }
 
                         case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_GET_LOCK_STATS:
                         case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_INTERNAL_GET_HUB_INFO:
                             {
-                                MHAL_DHSP_SER_HUBSTATS_STATUS tttDhspHeader = new MHAL_DHSP_SER_HUBSTATS_STATUS();
-                                tttDhspHeader.msg.MHAL_hdr = new MHAL_HEADER();
-                                tttDhspHeader.msg = new MHAL_DHSP_BULK_HUBSTATS_STATUS();
-                                tttDhspHeader.msg.hubStatsStatus = new MHAL_HUBSTATS_STATUS();
-                                tttDhspHeader.msg.hubStatsStatus.data = new MHAL_LOCK_STATS[32];
+                                MHAL_DHSP_SER_HUBSTATS_STATUS serMsg = new MHAL_DHSP_SER_HUBSTATS_STATUS();
+                                serMsg.msg.MHAL_hdr = new MHAL_HEADER();
+                                serMsg.msg = new MHAL_DHSP_BULK_HUBSTATS_STATUS();
+                                serMsg.msg.hubStatsStatus = new MHAL_HUBSTATS_STATUS();
+                                serMsg.msg.hubStatsStatus.data = new MHAL_LOCK_STATS[32];
 
-                                object o = tttDhspHeader;
-                                DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), tttDhspHeader.GetType(), ref o);
-                                tttDhspHeader = (MHAL_DHSP_SER_HUBSTATS_STATUS)o;
+                                object o = serMsg;
+                                DeSerialize(ref RecvBuf, Marshal.SizeOf(serMsg), serMsg.GetType(), ref o);
+                                serMsg = (MHAL_DHSP_SER_HUBSTATS_STATUS)o;
 
-                                AGMsg.MHAL_msg.bulk.MHAL_hdr = tttDhspHeader.msg.MHAL_hdr;
-                                AGMsg.MHAL_msg.bulk.MHAL_msg.hubSTATSStatus = tttDhspHeader.msg.hubStatsStatus;
-                                AGMsg.MHAL_msgType = tttDhspHeader.MHAL_msgType;
-                                AGMsg.MHAL_signature = tttDhspHeader.MHAL_signature;
+                                AGMsg.MHAL_msg.bulk.MHAL_hdr = serMsg.msg.MHAL_hdr;
+                                AGMsg.MHAL_msg.bulk.MHAL_msg.hubSTATSStatus = serMsg.msg.hubStatsStatus;
+                                AGMsg.MHAL_msgType = serMsg.MHAL_msgType;
+                                AGMsg.MHAL_signature = serMsg.MHAL_signature;
 
                                 break;
                             }
                         case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_COMISSION_HUB:
                             {
-                                MHAL_DHSP_BULK_SER_HUB_COMMISSION tttDhspHeader = new MHAL_DHSP_BULK_SER_HUB_COMMISSION();
-                                tttDhspHeader.msg.MHAL_hdr = new MHAL_HEADER();
-                                tttDhspHeader.msg = new MHAL_DHSP_BULK_HUB_COMMISSION();
-                                tttDhspHeader.msg.hubCommission = new MHAL_HUB_COMMISSION();
+                                MHAL_DHSP_BULK_SER_HUB_COMMISSION serMsg = new MHAL_DHSP_BULK_SER_HUB_COMMISSION();
+                                serMsg.msg.MHAL_hdr = new MHAL_HEADER();
+                                serMsg.msg = new MHAL_DHSP_BULK_HUB_COMMISSION();
+                                serMsg.msg.hubCommission = new MHAL_HUB_COMMISSION();
 
-                                object o = tttDhspHeader;
-                                DeSerialize(ref RecvBuf, Marshal.SizeOf(tttDhspHeader), tttDhspHeader.GetType(), ref o);
-                                tttDhspHeader = (MHAL_DHSP_BULK_SER_HUB_COMMISSION)o;
+                                object o = serMsg;
+                                DeSerialize(ref RecvBuf, Marshal.SizeOf(serMsg), serMsg.GetType(), ref o);
+                                serMsg = (MHAL_DHSP_BULK_SER_HUB_COMMISSION)o;
 
-                                AGMsg.MHAL_msg.bulk.MHAL_hdr = tttDhspHeader.msg.MHAL_hdr;
-                                AGMsg.MHAL_msg.bulk.MHAL_msg.commData = tttDhspHeader.msg.hubCommission;
-                                AGMsg.MHAL_msgType = tttDhspHeader.MHAL_msgType;
-                                AGMsg.MHAL_signature = tttDhspHeader.MHAL_signature;
+                                AGMsg.MHAL_msg.bulk.MHAL_hdr = serMsg.msg.MHAL_hdr;
+                                AGMsg.MHAL_msg.bulk.MHAL_msg.commData = serMsg.msg.hubCommission;
+                                AGMsg.MHAL_msgType = serMsg.MHAL_msgType;
+                                AGMsg.MHAL_signature = serMsg.MHAL_signature;
 
                                 break;
                             }
@@ -471,15 +471,15 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         /// </summary>
         public static eMHAL_MSG_TYPE GetMessageTypeExt(byte[] RecvBuf)
         {
-            MHAL_DHSP_EXT_HEADER tttDhspHeader = new MHAL_DHSP_EXT_HEADER();
+            MHAL_DHSP_EXT_HEADER extHeader = new MHAL_DHSP_EXT_HEADER();
             UInt32 msgType;
 
             try
             {
-                msgType = ((UInt32)(RecvBuf[3 + Marshal.SizeOf(tttDhspHeader)])) << 24;
-                msgType |= ((UInt32)(RecvBuf[2 + Marshal.SizeOf(tttDhspHeader)])) << 16;
-                msgType |= ((UInt32)(RecvBuf[1 + Marshal.SizeOf(tttDhspHeader)])) << 8;
-                msgType |= ((UInt32)(RecvBuf[Marshal.SizeOf(tttDhspHeader)]));
+                msgType = ((UInt32)(RecvBuf[3 + Marshal.SizeOf(extHeader)])) << 24;
+                msgType |= ((UInt32)(RecvBuf[2 + Marshal.SizeOf(extHeader)])) << 16;
+                msgType |= ((UInt32)(RecvBuf[1 + Marshal.SizeOf(extHeader)])) << 8;
+                msgType |= ((UInt32)(RecvBuf[Marshal.SizeOf(extHeader)]));
                 if (msgType >= (UInt32)eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LAST) return eMHAL_MSG_TYPE.MHAL_MSG_CLASS_LAST;
                 else                return (eMHAL_MSG_TYPE)(msgType);
             }

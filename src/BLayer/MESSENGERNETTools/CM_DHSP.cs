@@ -69,7 +69,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 
         }
 
-        private bool boolIsAUDITMessage(MHAL_DHSP hdr)
+        private bool IsAuditMsg(MHAL_DHSP hdr)
         {
             if (hdr.MHAL_msgType == eMHAL_MSG_TYPE.MHAL_MSG_CLASS_INTERROGATE)
                 return true;
@@ -77,7 +77,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 return false;
         }
 
-        private bool boolIsFIRMWAREMessage(MHAL_DHSP hdr)
+        private bool IsFirmwareMsg(MHAL_DHSP hdr)
         {
             if (hdr.MHAL_msgType == eMHAL_MSG_TYPE.MHAL_MSG_CLASS_FIRMWARE)
                 return true;
@@ -85,7 +85,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 return false;
         }
 
-        private bool IsDeviceStatutsMsg(MHAL_DHSP hdr)
+        private bool IsDeviceStatusMsg(MHAL_DHSP hdr)
         {
             if (hdr.MHAL_msgType == eMHAL_MSG_TYPE.MHAL_MSG_CLASS_DEVICE_STATUS)
                 return true;
@@ -159,13 +159,13 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         /// </summary>
         private eCM_DHSP_ErrorCodes SerializeBulkMsg(ref MHAL_DHSP AGMsg, ref byte[] SendBuf)
         {
-            MHAL_DHSP_BULK_SER_HUB_COMMISSION m_mhal_commdata;
-            MHAL_DHSP_BULK_SER_AUDITS m_mhal_audits;
-            MHAL_DHSP_BULK_SER_DEVICES m_mhal_devstats;
-            MHAL_DHSP_SER_HUBSTATS_STATUS m_mhal_hubstats;
-            MHAL_DHSP_SER_FIRMWARE_STATUS m_mhal_firmwarestatus;
-            MHAL_DHSP_SER_FIRMWARE_XSTATUS m_mhal_firmwarexstatus;
-            MHAL_DHSP_SER_METADATA_ATTRIBUTS m_mhal_metadataAttributs;
+            MHAL_DHSP_BULK_SER_HUB_COMMISSION mhal_commdata;
+            MHAL_DHSP_BULK_SER_AUDITS mhal_audits;
+            MHAL_DHSP_BULK_SER_DEVICES mhal_devstats;
+            MHAL_DHSP_SER_HUBSTATS_STATUS mhal_hubstats;
+            MHAL_DHSP_SER_FIRMWARE_STATUS mhal_firmwarestatus;
+            MHAL_DHSP_SER_FIRMWARE_XSTATUS mhal_firmwarexstatus;
+            MHAL_DHSP_SER_METADATA_ATTRIBUTS mhal_metadataAttributs;
 
             XDHSP myMsg;
             int macLen;
@@ -177,13 +177,13 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 {
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_COMISSION_HUB:
                         {
-                            m_mhal_commdata = new MHAL_DHSP_BULK_SER_HUB_COMMISSION();
-                            m_mhal_commdata.MHAL_signature = AGMsg.MHAL_signature;
-                            m_mhal_commdata.msg = new MHAL_DHSP_BULK_HUB_COMMISSION();
-                            m_mhal_commdata.MHAL_msgType = AGMsg.MHAL_msgType;
-                            m_mhal_commdata.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
-                            m_mhal_commdata.msg.hubCommission = AGMsg.MHAL_msg.bulk.MHAL_msg.commData;
-                            SendBuf = Serialize(m_mhal_commdata, Marshal.SizeOf(m_mhal_commdata));
+                            mhal_commdata = new MHAL_DHSP_BULK_SER_HUB_COMMISSION();
+                            mhal_commdata.MHAL_signature = AGMsg.MHAL_signature;
+                            mhal_commdata.msg = new MHAL_DHSP_BULK_HUB_COMMISSION();
+                            mhal_commdata.MHAL_msgType = AGMsg.MHAL_msgType;
+                            mhal_commdata.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
+                            mhal_commdata.msg.hubCommission = AGMsg.MHAL_msg.bulk.MHAL_msg.commData;
+                            SendBuf = Serialize(mhal_commdata, Marshal.SizeOf(mhal_commdata));
 
 
                         }
@@ -191,39 +191,39 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_INTERROGATE:
                         {
-                            m_mhal_audits = new MHAL_DHSP_BULK_SER_AUDITS();
-                            m_mhal_audits.MHAL_signature = AGMsg.MHAL_signature;
-                            m_mhal_audits.msg = new MHAL_DHSP_BULK_AUDITS();
-                            m_mhal_audits.MHAL_msgType = AGMsg.MHAL_msgType;
-                            m_mhal_audits.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
+                            mhal_audits = new MHAL_DHSP_BULK_SER_AUDITS();
+                            mhal_audits.MHAL_signature = AGMsg.MHAL_signature;
+                            mhal_audits.msg = new MHAL_DHSP_BULK_AUDITS();
+                            mhal_audits.MHAL_msgType = AGMsg.MHAL_msgType;
+                            mhal_audits.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
 
-                            m_mhal_audits.msg.auditData = AGMsg.MHAL_msg.bulk.MHAL_msg.auditData;
-                            SendBuf = Serialize(m_mhal_audits, Marshal.SizeOf(m_mhal_audits));
+                            mhal_audits.msg.auditData = AGMsg.MHAL_msg.bulk.MHAL_msg.auditData;
+                            SendBuf = Serialize(mhal_audits, Marshal.SizeOf(mhal_audits));
 
                         }
                         break;
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_DEVICE_STATUS:
                         {
-                            m_mhal_devstats = new MHAL_DHSP_BULK_SER_DEVICES();
-                            m_mhal_devstats.MHAL_signature = AGMsg.MHAL_signature;
-                            m_mhal_devstats.msg = new MHAL_DHSP_BULK_DEVICES();
-                            m_mhal_devstats.MHAL_msgType = AGMsg.MHAL_msgType;
-                            m_mhal_devstats.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
-                            m_mhal_devstats.msg.devStatus = AGMsg.MHAL_msg.bulk.MHAL_msg.devStatus;
-                            SendBuf = Serialize(m_mhal_devstats, Marshal.SizeOf(m_mhal_devstats));
+                            mhal_devstats = new MHAL_DHSP_BULK_SER_DEVICES();
+                            mhal_devstats.MHAL_signature = AGMsg.MHAL_signature;
+                            mhal_devstats.msg = new MHAL_DHSP_BULK_DEVICES();
+                            mhal_devstats.MHAL_msgType = AGMsg.MHAL_msgType;
+                            mhal_devstats.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
+                            mhal_devstats.msg.devStatus = AGMsg.MHAL_msg.bulk.MHAL_msg.devStatus;
+                            SendBuf = Serialize(mhal_devstats, Marshal.SizeOf(mhal_devstats));
 
                         }
                         break;
 
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_GET_LOCK_STATS:
                         {
-                            m_mhal_hubstats = new MHAL_DHSP_SER_HUBSTATS_STATUS();
-                            m_mhal_hubstats.MHAL_signature = AGMsg.MHAL_signature;
-                            m_mhal_hubstats.msg = new MHAL_DHSP_BULK_HUBSTATS_STATUS();
-                            m_mhal_hubstats.MHAL_msgType = AGMsg.MHAL_msgType;
-                            m_mhal_hubstats.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
-                            m_mhal_hubstats.msg.hubStatsStatus = AGMsg.MHAL_msg.bulk.MHAL_msg.hubSTATSStatus;
-                            SendBuf = Serialize(m_mhal_hubstats, Marshal.SizeOf(m_mhal_hubstats));
+                            mhal_hubstats = new MHAL_DHSP_SER_HUBSTATS_STATUS();
+                            mhal_hubstats.MHAL_signature = AGMsg.MHAL_signature;
+                            mhal_hubstats.msg = new MHAL_DHSP_BULK_HUBSTATS_STATUS();
+                            mhal_hubstats.MHAL_msgType = AGMsg.MHAL_msgType;
+                            mhal_hubstats.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
+                            mhal_hubstats.msg.hubStatsStatus = AGMsg.MHAL_msg.bulk.MHAL_msg.hubSTATSStatus;
+                            SendBuf = Serialize(mhal_hubstats, Marshal.SizeOf(mhal_hubstats));
 
                         }
                         break;
@@ -232,50 +232,50 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                     // message.
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_INTERNAL_GET_HUB_INFO:
                         {
-                            m_mhal_hubstats = new MHAL_DHSP_SER_HUBSTATS_STATUS();
-                            m_mhal_hubstats.MHAL_signature = AGMsg.MHAL_signature;
-                            m_mhal_hubstats.msg = new MHAL_DHSP_BULK_HUBSTATS_STATUS();
-                            m_mhal_hubstats.MHAL_msgType = AGMsg.MHAL_msgType;
-                            m_mhal_hubstats.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
-                            m_mhal_hubstats.msg.hubStatsStatus = AGMsg.MHAL_msg.bulk.MHAL_msg.hubSTATSStatus;
-                            SendBuf = Serialize(m_mhal_hubstats, Marshal.SizeOf(m_mhal_hubstats));
+                            mhal_hubstats = new MHAL_DHSP_SER_HUBSTATS_STATUS();
+                            mhal_hubstats.MHAL_signature = AGMsg.MHAL_signature;
+                            mhal_hubstats.msg = new MHAL_DHSP_BULK_HUBSTATS_STATUS();
+                            mhal_hubstats.MHAL_msgType = AGMsg.MHAL_msgType;
+                            mhal_hubstats.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
+                            mhal_hubstats.msg.hubStatsStatus = AGMsg.MHAL_msg.bulk.MHAL_msg.hubSTATSStatus;
+                            SendBuf = Serialize(mhal_hubstats, Marshal.SizeOf(mhal_hubstats));
 
                         }
                         break;
 
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_FIRMWARE_STATUS:
                         {
-                            m_mhal_firmwarestatus = new MHAL_DHSP_SER_FIRMWARE_STATUS();
-                            m_mhal_firmwarestatus.MHAL_signature = AGMsg.MHAL_signature;
-                            m_mhal_firmwarestatus.msg = new MHAL_DHSP_BULK_FIRMWARE_STATUS();
-                            m_mhal_firmwarestatus.MHAL_msgType = AGMsg.MHAL_msgType;
-                            m_mhal_firmwarestatus.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
-                            m_mhal_firmwarestatus.msg.firmwareStatus = AGMsg.MHAL_msg.bulk.MHAL_msg.firmwareStatus;
-                            SendBuf = Serialize(m_mhal_firmwarestatus, Marshal.SizeOf(m_mhal_firmwarestatus));
+                            mhal_firmwarestatus = new MHAL_DHSP_SER_FIRMWARE_STATUS();
+                            mhal_firmwarestatus.MHAL_signature = AGMsg.MHAL_signature;
+                            mhal_firmwarestatus.msg = new MHAL_DHSP_BULK_FIRMWARE_STATUS();
+                            mhal_firmwarestatus.MHAL_msgType = AGMsg.MHAL_msgType;
+                            mhal_firmwarestatus.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
+                            mhal_firmwarestatus.msg.firmwareStatus = AGMsg.MHAL_msg.bulk.MHAL_msg.firmwareStatus;
+                            SendBuf = Serialize(mhal_firmwarestatus, Marshal.SizeOf(mhal_firmwarestatus));
 
                         }
                         break;
 
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_FIRMWARE_XSTATUS:
                         {
-                            m_mhal_firmwarexstatus = new MHAL_DHSP_SER_FIRMWARE_XSTATUS();
-                            m_mhal_firmwarexstatus.MHAL_signature = AGMsg.MHAL_signature;
-                            m_mhal_firmwarexstatus.msg = new MHAL_DHSP_BULK_FIRMWARE_XSTATUS();
-                            m_mhal_firmwarexstatus.MHAL_msgType = AGMsg.MHAL_msgType;
-                            m_mhal_firmwarexstatus.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
-                            m_mhal_firmwarexstatus.msg.firmwareXStatus = AGMsg.MHAL_msg.bulk.MHAL_msg.firmwareXStatus;
-                            SendBuf = Serialize(m_mhal_firmwarexstatus, Marshal.SizeOf(m_mhal_firmwarexstatus));
+                            mhal_firmwarexstatus = new MHAL_DHSP_SER_FIRMWARE_XSTATUS();
+                            mhal_firmwarexstatus.MHAL_signature = AGMsg.MHAL_signature;
+                            mhal_firmwarexstatus.msg = new MHAL_DHSP_BULK_FIRMWARE_XSTATUS();
+                            mhal_firmwarexstatus.MHAL_msgType = AGMsg.MHAL_msgType;
+                            mhal_firmwarexstatus.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
+                            mhal_firmwarexstatus.msg.firmwareXStatus = AGMsg.MHAL_msg.bulk.MHAL_msg.firmwareXStatus;
+                            SendBuf = Serialize(mhal_firmwarexstatus, Marshal.SizeOf(mhal_firmwarexstatus));
 
                         }
                         break;
 
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_META_ATTRIBUTS:
                         {
-                            m_mhal_metadataAttributs = new MHAL_DHSP_SER_METADATA_ATTRIBUTS();
-                            m_mhal_metadataAttributs.MHAL_signature = AGMsg.MHAL_signature;
-                            m_mhal_metadataAttributs.msg = new MHAL_DHSP_BULK_METADATA_ATTRIBUTS();
-                            m_mhal_metadataAttributs.MHAL_msgType = AGMsg.MHAL_msgType;
-                            m_mhal_metadataAttributs.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
+                            mhal_metadataAttributs = new MHAL_DHSP_SER_METADATA_ATTRIBUTS();
+                            mhal_metadataAttributs.MHAL_signature = AGMsg.MHAL_signature;
+                            mhal_metadataAttributs.msg = new MHAL_DHSP_BULK_METADATA_ATTRIBUTS();
+                            mhal_metadataAttributs.MHAL_msgType = AGMsg.MHAL_msgType;
+                            mhal_metadataAttributs.msg.MHAL_hdr = AGMsg.MHAL_msg.bulk.MHAL_hdr;
 
                             myMsg = MetaDataMessage.GetMessage();
 
@@ -344,7 +344,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                             // INVALID_MESSAGE_TYPE_SIZE rather than truncated.
                             if (resultBuffer.Length <= HeaderSize + 412)
                             {
-                                byte[] msgBuffer = Serialize(m_mhal_metadataAttributs, Marshal.SizeOf(m_mhal_metadataAttributs));
+                                byte[] msgBuffer = Serialize(mhal_metadataAttributs, Marshal.SizeOf(mhal_metadataAttributs));
                                 // The send buffer always has the full fixed length, HeaderSize +
                                 // 412 + 36. The MHAL part is written first and the metadata
                                 // payload right after it. Any bytes not written stay zero.
@@ -423,7 +423,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         /// </summary>
         private eCM_DHSP_ErrorCodes SerializeMsg(ref MHAL_DHSP AGMsg, ref byte[] SendBuf)
         {
-            MHAL_DHSP_SER m_mhal_msg;
+            MHAL_DHSP_SER mhal_msg;
 
             try
             {
@@ -432,13 +432,13 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                     return SerializeBulkMsg(ref AGMsg, ref SendBuf);
                 }
 
-                m_mhal_msg = new MHAL_DHSP_SER();
-                m_mhal_msg.MHAL_msgType = AGMsg.MHAL_msgType;
-                m_mhal_msg.MHAL_signature = AGMsg.MHAL_signature;
+                mhal_msg = new MHAL_DHSP_SER();
+                mhal_msg.MHAL_msgType = AGMsg.MHAL_msgType;
+                mhal_msg.MHAL_signature = AGMsg.MHAL_signature;
 
-                m_mhal_msg.msg = new MHAL_DHSP_MSG();
-                m_mhal_msg.msg.MHAL_hdr = AGMsg.MHAL_msg.msg.MHAL_hdr;
-                m_mhal_msg.msg.MHAL_msg = new MHAL_DHSP_MSG_UNION();
+                mhal_msg.msg = new MHAL_DHSP_MSG();
+                mhal_msg.msg.MHAL_hdr = AGMsg.MHAL_msg.msg.MHAL_hdr;
+                mhal_msg.msg.MHAL_msg = new MHAL_DHSP_MSG_UNION();
 
                 switch (AGMsg.MHAL_msgType)
                 {
@@ -449,25 +449,25 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                         }
 
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_KEY_UPDATE:
-                        m_mhal_msg.msg.MHAL_msg.keyData = AGMsg.MHAL_msg.msg.MHAL_msg.keyData;
+                        mhal_msg.msg.MHAL_msg.keyData = AGMsg.MHAL_msg.msg.MHAL_msg.keyData;
                         break;
 
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_KEY_USED:
-                        m_mhal_msg.msg.MHAL_msg.keyUsed = AGMsg.MHAL_msg.msg.MHAL_msg.keyUsed;
+                        mhal_msg.msg.MHAL_msg.keyUsed = AGMsg.MHAL_msg.msg.MHAL_msg.keyUsed;
                         break;
 
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_DATE_TIME:
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_EVENT:
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_SETLOCK_TIME:
-                        m_mhal_msg.msg.MHAL_msg.dateTime = AGMsg.MHAL_msg.msg.MHAL_msg.dateTime;
+                        mhal_msg.msg.MHAL_msg.dateTime = AGMsg.MHAL_msg.msg.MHAL_msg.dateTime;
                         break;
 
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_DEVICE_ASSIGN:
-                        m_mhal_msg.msg.MHAL_msg.deviceAssign = AGMsg.MHAL_msg.msg.MHAL_msg.deviceAssign;
+                        mhal_msg.msg.MHAL_msg.deviceAssign = AGMsg.MHAL_msg.msg.MHAL_msg.deviceAssign;
                         break;
 
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_ENDPOINT_ACK:
-                        m_mhal_msg.msg.MHAL_msg.FWType = AGMsg.MHAL_msg.msg.MHAL_msg.FWType;
+                        mhal_msg.msg.MHAL_msg.FWType = AGMsg.MHAL_msg.msg.MHAL_msg.FWType;
                         break;
 
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_DEVICE_DEL:
@@ -492,24 +492,24 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
 
                     // Renewing the hub IP reuses the hub start payload.
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_INTERNAL_RENEW_HUB_IP_MESSAGE:
-                        m_mhal_msg.msg.MHAL_msg.hubStart = AGMsg.MHAL_msg.msg.MHAL_msg.hubStart;
+                        mhal_msg.msg.MHAL_msg.hubStart = AGMsg.MHAL_msg.msg.MHAL_msg.hubStart;
                         break;
 
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_HUB_ERR:
-                        m_mhal_msg.msg.MHAL_msg.hubError = AGMsg.MHAL_msg.msg.MHAL_msg.hubError;
+                        mhal_msg.msg.MHAL_msg.hubError = AGMsg.MHAL_msg.msg.MHAL_msg.hubError;
                         break;
 
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_HUB_RESET:
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_HUB_START:
-                        m_mhal_msg.msg.MHAL_msg.hubStart = AGMsg.MHAL_msg.msg.MHAL_msg.hubStart;
+                        mhal_msg.msg.MHAL_msg.hubStart = AGMsg.MHAL_msg.msg.MHAL_msg.hubStart;
                         break;
 
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_INTERNAL_COMMISSIONING_REQUESTED:
-                        m_mhal_msg.msg.MHAL_msg.hubCommissioningRequest = AGMsg.MHAL_msg.msg.MHAL_msg.hubCommissioningRequest;
+                        mhal_msg.msg.MHAL_msg.hubCommissioningRequest = AGMsg.MHAL_msg.msg.MHAL_msg.hubCommissioningRequest;
                         break;
 
                     case eMHAL_MSG_TYPE.MHAL_MSG_CLASS_FIRMWARE:
-                        m_mhal_msg.msg.MHAL_msg.fwupdate = AGMsg.MHAL_msg.msg.MHAL_msg.fwupdate;
+                        mhal_msg.msg.MHAL_msg.fwupdate = AGMsg.MHAL_msg.msg.MHAL_msg.fwupdate;
                         break;
 
                     // These types have bulk layouts and are refused here, as is any type not
@@ -523,7 +523,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                         }
                 }
 
-                SendBuf = Serialize(m_mhal_msg, Marshal.SizeOf(m_mhal_msg));
+                SendBuf = Serialize(mhal_msg, Marshal.SizeOf(mhal_msg));
                 return eCM_DHSP_ErrorCodes.DHSP_VALID;
             }
             catch (Exception ex)
