@@ -126,7 +126,7 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
         {
             get
             {
-                string sTemp = string.Empty;
+                string sHexText = string.Empty;
                 eCM_DHSP_ErrorCodes enumErrorCode = eCM_DHSP_ErrorCodes.DHSP_VALID;
                 // Serialization only runs when Payload is null or empty. A payload that is already
                 // present is shown as it is, even if DHSPMsg has changed since it was built.
@@ -138,10 +138,10 @@ namespace EVVETIA.MESSENGERNET.BLayer.MESSENGERNETTools
                 if (enumErrorCode == eCM_DHSP_ErrorCodes.DHSP_VALID)
                 {
                     Hex hex = new Hex();
-                    hex.ConvertByteArrayToHexDisplayString(Payload, ref sTemp);
+                    hex.ConvertByteArrayToHexDisplayString(Payload, ref sHexText);
                 }
                 // Returns an empty string when serialization fails.
-                return (sTemp);
+                return (sHexText);
             }
             set
             {
